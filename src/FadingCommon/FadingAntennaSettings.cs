@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Globalization;
 using Agilent.WelvoTix.Platform.Common;
-using Agilent.WelvoTix.Apps.Fading.Common.Properties;
 
 namespace Agilent.WelvoTix.Apps.Fading.Common
 {

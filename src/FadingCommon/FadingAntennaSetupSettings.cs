@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Agilent.WelvoTix.Platform.Common;
 using System.Linq;
 using System.Reflection;
-using Agilent.WelvoTix.Apps.Fading.Common.Properties;
 
 namespace Agilent.WelvoTix.Apps.Fading.Common
 {

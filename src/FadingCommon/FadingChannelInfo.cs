@@ -3,12 +3,8 @@ using System.Reflection;
 using System.Linq;
 using System.Collections.Generic;
 
-using Agilent.CommonTypes;
-using Agilent.CommonTypes.Utilities;
 using Agilent.WelvoTix.Platform.Common;
 using Agilent.WelvoTix.Platform.Common.Properties;
-using Agilent.WelvoTix.Platform.SystemResources;
-using Agilent.WelvoTix.CDS.UI;
 
 using Agilent.Cdf.Api;
 using Agilent.Cdf.Api.ApplicationFramework;

@@ -1,16 +1,7 @@
 using System;
-using Agilent.WelvoTix.Framework.Platform.Api;
-using Agilent.Cdf.Api.ApplicationFramework.Visa;
 using Agilent.Cdf.Api.ApplicationFramework;
-using Agilent.WelvoTix.Framework.Platform.Cdf.ApplicationFramework;
-using Agilent.WelvoTix.Framework.Platform.Cdf.SCPI;
 using Agilent.Cdf.Api.UI;
-using Agilent.WelvoTix.Framework.Platform.Hardware.K2653A;
-using Agilent.WelvoTix.Framework.Platform.ECAL;
 using Agilent.Cdf.Api.UI.Scpi;
-using Agilent.WelvoTix.Framework.Platform.TestPlan.Framework.PlatformCommon;
-using Agilent.WelvoTix.Framework.Platform.MemoryCard;
-using Agilent.Cdf.Api.UI.Common;
 using System.Reflection;
 
 namespace Agilent.WelvoTix.Apps.Fading.Common

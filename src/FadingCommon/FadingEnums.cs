@@ -1,8 +1,6 @@
 using Agilent.Cdf.Api.UI;
 using Agilent.WelvoTix.Platform.Common;
 using System.Reflection;
-using Agilent.WelvoTix.Instrument.FadingSimulator;
-using FadingMimoChannelModel;
 
 namespace Agilent.WelvoTix.Apps.Fading.Common
 {

@@ -6,7 +6,6 @@ using Agilent.WelvoTix.Platform.Common;
 using FadingChannelSettings = Agilent.WelvoTix.Apps.Fading.Common.FadingChannelSettings;
 using Agilent.WelvoTix.Apps.Fading.MimoChannelModel;
 using System.Globalization;
-using Agilent.WelvoTix.Apps.Fading.DeviceShared;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {

@@ -1,5 +1,4 @@
 using Agilent.WelvoTix.Platform.Common;
-using Agilent.WelvoTix.Platform.Common.Vsa;
 
 namespace Agilent.WelvoTix.Apps.Fading.Common
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using Agilent.WelvoTix.Platform.Common;
-using Agilent.WelvoTix.Platform.Common.Message;
 using System.Linq;
 using System.Collections.Generic;
 using System.Globalization;

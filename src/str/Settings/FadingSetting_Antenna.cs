@@ -6,7 +6,6 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
     using Agilent.WelvoTix.Apps.Fading.MimoChannelModel;
 
     using AntennaPattern = Agilent.WelvoTix.Apps.Fading.Common.AntennaPattern;
-    using OpenNETCF.Windows.Forms;
     using System.IO;
     public partial class FadingSettings
     {

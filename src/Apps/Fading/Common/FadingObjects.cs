@@ -3,11 +3,9 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
     using System;
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using Agilent.Cdf.DSP.Scpi;
     using Agilent.Cdf.Api;
     using Agilent.Cdf.Api.ApplicationFramework;
     using Agilent.Cdf.Api.UI;
-    using Agilent.Cdf.Api.UI.Constraints;
     using Agilent.WelvoTix.Apps.Fading.Common;
     using Agilent.WelvoTix.Platform.Common;
     using System.Globalization;

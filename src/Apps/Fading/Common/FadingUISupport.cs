@@ -7,13 +7,8 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
     using Agilent.Cdf.Api;
     using Agilent.Cdf.Api.ApplicationFramework;
     using Agilent.Cdf.Api.UI;
-    using Agilent.Cdf.Api.UI.Constraints;
-    using Agilent.Cdf.Api.UI.Gui;
     using Agilent.Cdf.Api.UI.UIAdapters;
-    using Agilent.Cdf.Api.UI.ViewModels;
-    using Agilent.Cdf.DSP.Scpi;
     using Agilent.WelvoTix.Apps.Fading.Common;
-    using DlgLib = Agilent.Cdf.Api.UI.Gui.DlgLib;
 
     public sealed class FadingUISupport : FeatureUISupport
     {

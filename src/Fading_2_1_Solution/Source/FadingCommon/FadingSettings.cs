@@ -1,7 +1,5 @@
 using System.Xml.XPath;
 using Agilent.WelvoTix.Apps.Fading.Common;
-using Agilent.WelvoTix.Base;
-using Agilent.WelvoTix.Platform.CoreTypes;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {

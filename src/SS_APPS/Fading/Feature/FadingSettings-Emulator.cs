@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 using Agilent.WelvoTix.Platform.Common;
-using Agilent.WelvoTix.Platform.Common.Diagnostics;
-using Agilent.WelvoTix.Framework;
 using Agilent.WelvoTix.Apps.Fading.Common;
 using Agilent.WelvoTix.Apps.Fading.Feature.Properties;
 

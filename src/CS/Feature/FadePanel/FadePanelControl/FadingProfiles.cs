@@ -1,6 +1,4 @@
 using Agilent.WelvoTix.Apps.Fading.Common;
-using Agilent.WelvoTix.Apps.Fading.Feature.FadingImplementation;
-using ImpFading.Common;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {

@@ -7,7 +7,6 @@ using Agilent.WelvoTix.Apps.Fading.Properties;
 namespace Agilent.WelvoTix.Apps.Fading.Hardware
 {
     using System.CodeDom.Compiler;
-    using OpenNETCF;
 
 
     internal struct complex_float

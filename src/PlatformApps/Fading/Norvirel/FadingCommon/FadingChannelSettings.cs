@@ -3,9 +3,7 @@ using System.Reflection;
 using System.Resources;
 using System.Runtime.Serialization;
 
-using Agilent.WelvoTix.Framework;
 using Agilent.WelvoTix.Platform.Common;
-using Agilent.WelvoTix.PluginFramework;
 
 namespace Agilent.WelvoTix.Apps.Fading.Common
 {

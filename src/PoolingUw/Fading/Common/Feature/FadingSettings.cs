@@ -1,6 +1,4 @@
-using Agilent.CdfApi.ApplicationFramework;
 using Agilent.WelvoTix.Apps.Fading.Common;
-using Agilent.WelvoTix.Apps.Fading.Feature.Emulator;
 using Agilent.WelvoTix.Apps.Fading.Feature.Properties;
 using Agilent.WelvoTix.Apps.Fading.Hardware;
 using System.Globalization;

@@ -1,5 +1,4 @@
 using Agilent.WelvoTix.Apps.Fading.Common;
-using Agilent.WelvoTix.Apps.Fading.Common.AntennaPanel;
 using Agilent.WelvoTix.Platform.Common;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature

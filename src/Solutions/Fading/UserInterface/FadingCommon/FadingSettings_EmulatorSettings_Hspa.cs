@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Agilent.WelvoTix.Apps.Fading.Common;
 using Agilent.WelvoTix.Apps.Fading.Feature;
 using Agilent.WelvoTix.Platform.Common;
-using Agilent.WelvoTix.Platform.Hardware.Instruments;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {

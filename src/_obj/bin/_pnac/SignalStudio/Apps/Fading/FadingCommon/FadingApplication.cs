@@ -6,7 +6,6 @@ using System.IO;
 
 using Agilent.WelvoTix.Platform.Common;
 using Agilent.WelvoTix.Apps.Fading.Common;
-using Agilent.WelvoTix.Apps.Fading.Emulator;
 using Agilent.WelvoTix.Platform.Common.Compound;
 using System.Runtime.Remoting.Messaging;
 

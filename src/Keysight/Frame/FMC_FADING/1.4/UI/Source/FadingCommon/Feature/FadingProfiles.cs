@@ -1,7 +1,5 @@
 using System;
 
-using Agilent.WelvoTix.Apps.Common;
-using Agilent.WelvoTix.Apps.Platform;
 using Agilent.WelvoTix.Apps.Fading.Common;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
