@@ -128,15 +128,15 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 // Read only
                 SpatialComplex.Register(
-                    getter: (i => GetSpatialCorrelationCoefficient(i).ToString()));
+                    command: null, query: (i => GetSpatialCorrelationCoefficient(i).ToString()));
 
                 // Read only
                 SpatialReal.Register(
-                    getter: (i => GetSpatialCorrelationCoefficient(i).dReal));
+                    command: null, query: (i => GetSpatialCorrelationCoefficient(i).dReal));
 
                 // Read only
                 SpatialImaginary.Register(
-                    getter: (i => GetSpatialCorrelationCoefficient(i).dImag));
+                    command: null, query: (i => GetSpatialCorrelationCoefficient(i).dImag));
 
                 PowerImbalanceLos.Register(
                     GetDfAction<double>(
@@ -149,7 +149,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                         (i => Fading.GetPath(i[0], i[1], i[2]).PowerImbalanceNLOSCoefficient));
 
                 ClusterWeighting.Register(
-                    getter: (e, c, r) => GetClusterWeighting(e, c, r));
+                    command: null, query: (e, c, r) => GetClusterWeighting(e, c, r));
 
                 #endregion
             }

@@ -796,7 +796,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 }
                 catch (WelvoTixMessage ssm)
                 {
-                    throw new InstrumentException(FadingErrors.DynamicFadingDownloadError, ssm);
+                    throw new InstrumentException(Errors.Properties.FadingErrors.DynamicFadingDownloadError, ssm);
                 }
                 catch (NullReferenceException)
                 {
@@ -817,7 +817,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
             catch (WelvoTixMessage ssm)
             {
-                throw new InstrumentException(FadingErrors.UpdateCarrierFrequencyError, ssm);
+                throw new InstrumentException(Errors.Properties.FadingErrors.UpdateCarrierFrequencyError, ssm);
             }
         }
 

@@ -106,7 +106,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                 FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture, "Delay for path {0} clipped to maximum from {1}", i + 1, val));
                                 val = Fading.Path.Loss.Maximum;
                             }
-                            double min = path.DelayType == PathDelayType.Default ? 0 : Fading.Path.Loss.Minimum;
+                            double min = path.DelayType == FadingPathDelayType.Fixed ? 0 : Fading.Path.Loss.Minimum;
                             if (val < min)
                             {
                                 FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture, "Delay for path {0} clipped to minimum from {1}", i + 1, val));

@@ -256,7 +256,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 if (emulator.CorrelationSource == CorrelationSource.CorrelationMatrix)
                 {
-                    if (emulator.ChannelModel == ChannelModelEnum.UserDefined)
+                    if (emulator.ChannelModel == FadingMIMOModel.Default)
                         return;
                 }
 

@@ -8,7 +8,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
     /// <summary>
     /// Class FadingProfiles.
     /// </summary>
-    public static class FadingProfiles
+    public static partial class FadingProfiles
     {
         #region Public Methods
 

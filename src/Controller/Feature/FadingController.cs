@@ -17,6 +17,8 @@ using System.Linq;
 using Agilent.WelvoTix.Platform.Common.Properties;
 using Agilent.WelvoTix.Platform.Hardware;
 using Agilent.WelvoTix.Apps.Fading.MimoChannelModel;
+using FadingType = Agilent.WelvoTix.Apps.Fading.Common.FadingType;
+using RayleighGenerationMethod = Agilent.WelvoTix.Apps.Fading.Common.RayleighGenerationMethod;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {
@@ -62,7 +64,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
         private volatile bool m_abortingUpdate;
         private volatile int m_currentlyUpdatingChannelIndex;
-        private FadingSettings m_currentlyApplyingSettings;
+        private Common.FadingSettings m_currentlyApplyingSettings;
 
         private int prerunPathsCountCeiling;
         private double prerunOverflowPreventionGain;
@@ -80,7 +82,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         /// Processes setting changes.
         /// </summary>
         /// <param name="settings">The settings to apply.</param>
-        public void ApplyFadingSettings(FadingSettings settings)
+        public void ApplyFadingSettings(Common.FadingSettings settings)
         {
             try
             {
@@ -178,7 +180,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         /// This method is responsible for aborting any in-progress Apply operation.
         /// </summary>
         /// <param name="settings">The settings when the application was started.</param>
-        public void AbortApplyFadingSettings(FadingSettings settings)
+        public void AbortApplyFadingSettings(Common.FadingSettings settings)
         {
             if (m_currentlyUpdatingChannelIndex != -1 && m_currentlyApplyingSettings != null)
             {
@@ -190,7 +192,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        public void ChangeChannelMode(int emulatorIndex, int channelIndex, FadingSISOChannelMode channelMode, FadingSettings fadingSettings)
+        public void ChangeChannelMode(int emulatorIndex, int channelIndex, FadingSISOChannelMode channelMode, Common.FadingSettings fadingSettings)
         {
             int absoluteChannelIndex = fadingSettings.GetAbsoluteChannelIndex(emulatorIndex, channelIndex);
             if (m_allocatedDeviceIndices.Count > absoluteChannelIndex)
@@ -199,7 +201,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        private double[] ApplyFadingSettings(FadingSettings settings, int deviceIndex)
+        private double[] ApplyFadingSettings(Common.FadingSettings settings, int deviceIndex)
         {
             Hg2FadingDevice hardwareDevice = GetDevice(deviceIndex);
             if (hardwareDevice == null)
@@ -239,7 +241,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        private void TranslateFadingSettingsForHardware(FadingSettings settings)
+        private void TranslateFadingSettingsForHardware(Common.FadingSettings settings)
         {
             ProcessDiagnosticCaptureSettings(settings);
             ParseDynamicFadingFiles(settings);
@@ -254,7 +256,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             CalculateCorrelationMatrixDecompositions(settings);
         }
 
-        private void ParseDynamicFadingFiles(FadingSettings settings)
+        private void ParseDynamicFadingFiles(Common.FadingSettings settings)
         {
             FadingChannelEmulatorSettings[] emulators = settings.ChannelEmulators;
             for (int emulatorIndex = 0; emulatorIndex < emulators.Length; emulatorIndex++)
@@ -286,7 +288,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        private void PrepareDynamicFadingTablesForHardware(FadingSettings settings)
+        private void PrepareDynamicFadingTablesForHardware(Common.FadingSettings settings)
         {
             FadingChannelEmulatorSettings[] emulators = settings.ChannelEmulators;
             for (int emulatorIndex = 0; emulatorIndex < emulators.Length; emulatorIndex++)
@@ -325,7 +327,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         // Preconditions: fading channel has valid dynamic fading file, FadingDynamicTable is empty.
         // Postconditions, list of FadingDynamicTable generated.
 
-        private static void ParseDynamicFadingFile(FadingSettings settings, int emulatorIndex)
+        private static void ParseDynamicFadingFile(Common.FadingSettings settings, int emulatorIndex)
         {
             FadingChannelEmulatorSettings fc = settings.ChannelEmulators[emulatorIndex];
             List<DynamicFadingTable> DynamicFadingTables = new List<DynamicFadingTable>();
@@ -555,7 +557,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        private static void ProcessDiagnosticCaptureSettings(FadingSettings settings)
+        private static void ProcessDiagnosticCaptureSettings(Common.FadingSettings settings)
         {
             //
             // Fading Data Generator registry options for debugging
@@ -604,7 +606,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             settings.DiagnosticCaptureCoeffcientsOnly = coefficientsOnly;
             settings.DiagnosticCaptureNoiseLinkPortQuadWords = quadSkipCount;
         }
-        private static void ProcessChannelModelSelections(FadingSettings settings)
+        private static void ProcessChannelModelSelections(Common.FadingSettings settings)
         {
             // Loop through all fading emulator channels
             foreach (FadingChannelEmulatorSettings channelEmulator in settings.ChannelEmulators)
@@ -794,7 +796,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 }
             }
         }
-        private void RemoveDisabledPaths(FadingSettings settings)
+        private void RemoveDisabledPaths(Common.FadingSettings settings)
         {
             // this constitutes a fading engine rearchitecture! Don't mess here unless you need to lower the path switch time
             int pathsCount = 0;
@@ -869,7 +871,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 		//
 		// Adjust path delays to compensate for any negative delay settings.
 		//
-        private static void CompensateForNegativeDelays(FadingSettings fadingSettings)
+        private static void CompensateForNegativeDelays(Common.FadingSettings fadingSettings)
         {
             double negativeDelayAdjustment = 0;
             FadingChannelEmulatorSettings[] emulators = fadingSettings.ChannelEmulators;
@@ -991,7 +993,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
 
 
-        private static void CalculatePathGains(FadingSettings settings)
+        private static void CalculatePathGains(Common.FadingSettings settings)
         {
             FadingChannelEmulatorSettings[] emulators = settings.ChannelEmulators;
             foreach (FadingChannelEmulatorSettings emulator in emulators)
@@ -1030,7 +1032,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        private static void CalculatePowerImbalanceMatrices(FadingSettings settings)
+        private static void CalculatePowerImbalanceMatrices(Common.FadingSettings settings)
         {
             bool systemIsRunning = settings.SystemIsRunning;
             
@@ -1265,7 +1267,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         }
 
 
-        private void CalculateChannelGain(FadingSettings settings)
+        private void CalculateChannelGain(Common.FadingSettings settings)
         {
             double maxChannelIbo = 1;
 
@@ -1376,7 +1378,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        private static void CalculateCorrelationMatrixDecompositions(FadingSettings settings)
+        private static void CalculateCorrelationMatrixDecompositions(Common.FadingSettings settings)
         {
             foreach (FadingChannelEmulatorSettings emulator in settings.ChannelEmulators)
             {
@@ -1701,7 +1703,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         /// This method provides seed values for any seed fields that are all zero.
         /// </summary>
         /// <param name="settings">The settings presented to the AXF instance.</param>
-        private static void GenerateRandomSeedsIfNeeded(FadingSettings settings)
+        private static void GenerateRandomSeedsIfNeeded(Common.FadingSettings settings)
         {
             foreach (FadingChannelEmulatorSettings fc in settings.ChannelEmulators)
             {

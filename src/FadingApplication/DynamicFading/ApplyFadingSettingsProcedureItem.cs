@@ -4,6 +4,7 @@ using Agilent.WelvoTix.Platform.Common.Procedure;
 using Agilent.WelvoTix.Apps.Fading.Feature.Properties;
 using System.Threading;
 using Agilent.WelvoTix.Platform.Common;
+using Agilent.WelvoTix.Apps.Fading.Common;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {

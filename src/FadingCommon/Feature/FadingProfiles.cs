@@ -4,7 +4,7 @@ using Agilent.WelvoTix.Apps.Fading.Common;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {
-    public static class FadingProfiles
+    public static partial class FadingProfiles
     {
         #region Methods
 
@@ -462,11 +462,11 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                     return FadingSISOModel.HSDPAVAThree;
                                 case 11:
                                 case 21:
-                                    return FadingSISOModel.HSDPAVAFour;
+                                    return FadingSISOModel.HSDPAVASeven;
                                 case 12:
                                 case 13:
                                 case 14:
-                                    return FadingSISOModel.HSDPAVAFive;
+                                    return FadingSISOModel.HSDPAVAEight;
                                 default:
                                     return FadingSISOModel.Default;
                             }

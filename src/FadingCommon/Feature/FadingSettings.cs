@@ -380,7 +380,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 foreach (FadingChannelSettings channel in emulator.Channels)
                 { 
                     DelayType delayType = channel.DelayType;          
-                    if (delayType != DelayType.Default)
+                    if (delayType != DelayType.Multipath)
                     {
                         correct = false;
                         emulator.UseDynamicFading = false;

@@ -7,13 +7,13 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using Agilent.WelvoTix.Apps.Fading.Common;
+using FadingSettings = Agilent.WelvoTix.Apps.Fading.Common.FadingSettings;
 using Agilent.WelvoTix.Apps.Fading.Feature;
 using Agilent.WelvoTix.Platform.Common;
 using Agilent.WelvoTix.Platform.Common.Properties;
 using Agilent.WelvoTix.Platform.Hardware;
 using Agilent.WelvoTix.Platform.Hardware.Feldspar;
-using Agilent.SS.Application;
-using OpenNETCF.ComponentModel;
+using System.ComponentModel;
 
 namespace Agilent.WelvoTix.Apps.Fading.Hardware {
     /// <summary>
@@ -76,7 +76,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware {
                 throw new ArgumentException(
                     "The emulatorIndices and channelIndices arrays must be of equal length.");
             }
-            int paramsPerConfig = fadingNodeConfig == FadingNodeConfig.OneChannelEmulator ? 1 : 2;
+            int paramsPerConfig = fadingNodeConfig == FadingNodeConfig.SISO_x1 ? 1 : 2;
             if (emulatorIndices.Length != paramsPerConfig) {
                 throw new ArgumentException(
                     String.Format("{0} requires {1:D} (emulatorIndex, channelIndex) tuple{2}.",
@@ -146,6 +146,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware {
 
         public void IntializeHg2FadingEngineAndDataGenerator(
             WaveformAppDevice appDevice, FeldsparComponent Feldspar) {
+            feldspar = Feldspar;
             RegisterMap = appDevice.RegisterMap; //As a convenience
 
             m_registerMap["DIAG_CTRL"].Value = 0;
@@ -378,7 +379,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware {
                     string.Format("From Fader {0},{1}", m_deviceTable.hardwareSlot, m_deviceTable.boardChannel));
                 FadingMessageManager.LogMessage(
                     new FadingApplicationException(
-                        message.Message, message.InternalMessage, message.MessageType, message.InnerException));
+                        message.Message, message.InternalMessage, (FadingMessageType)message.MessageType, message.InnerException));
                 throw;
             }
         }

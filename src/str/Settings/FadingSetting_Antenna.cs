@@ -127,7 +127,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 #region Class Maintenance
                 public AntennaSubSettings(AntennaSettings antenna) : base(antenna.Fading)
                 {
-                    Antenna = new FadingSetting<Common.Antenna>(new Common.Antenna());
+                    Antenna = new FadingSetting<Feature.Antenna>(new Feature.Antenna());
                     Configuration = new FadingSetting<AntennaConfiguration>(AntennaConfiguration.ULA);
                     Pattern = new FadingSetting<AntennaPattern>(AntennaPattern.OmniDirectional);
                     X = new FadingSetting<double>(0, double.NegativeInfinity, double.PositiveInfinity, 0.01, 2);
@@ -143,7 +143,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 #endregion
 
                 #region Antenna
-                public FadingSetting<Common.Antenna> Antenna { get; protected set; }
+                public FadingSetting<Feature.Antenna> Antenna { get; protected set; }
                 #endregion
 
                 #region Configuration
@@ -277,7 +277,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     NumberOfAntennas.Register(null, GetNumberOfAntennas);
                     this.Antenna.Register(
                         AntennaChanged,
-                        (i, j) => new Common.Antenna(Fading.GetEmulator(i).AntennaConfiguration.RxAntennas[j]));
+                        (i, j) => new Feature.Antenna(Fading.GetEmulator(i).AntennaConfiguration.RxAntennas[j]));
 
                     MultiprobePosition.Register(
                         AntennaProbePositionChanged,
@@ -317,7 +317,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 #endregion
 
                 #region AntennaChanged
-                protected void AntennaChanged(Common.Antenna antenna, int emulatorIndex, int antennaIndex)
+                protected void AntennaChanged(Feature.Antenna antenna, int emulatorIndex, int antennaIndex)
                 {
                     var emu = Fading.GetEmulator(emulatorIndex);
                     emu.AntennaConfiguration.RxAntennaConfiguration = AntennaConfiguration.UserSpecified;
@@ -393,7 +393,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     
                     this.Antenna.Register(
                         AntennaChanged,
-                        (i, j) => new Common.Antenna(Fading.GetEmulator(i).AntennaConfiguration.TxAntennas[j]));
+                        (i, j) => new Feature.Antenna(Fading.GetEmulator(i).AntennaConfiguration.TxAntennas[j]));
 
                     this.Antenna.AddCoupling(Configuration);
                     Polarization.AddCoupling(Configuration);
@@ -403,7 +403,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 #endregion
 
                 #region AntennaChanged
-                protected void AntennaChanged(Common.Antenna antenna, int emulatorIndex, int antennaIndex)
+                protected void AntennaChanged(Feature.Antenna antenna, int emulatorIndex, int antennaIndex)
                 {
                     FadingChannelEmulatorSettings emulator = Fading.GetEmulator(emulatorIndex);
                     emulator.AntennaConfiguration.TxAntennaConfiguration = AntennaConfiguration.UserSpecified;

@@ -5,7 +5,7 @@ using Agilent.WelvoTix.Apps.Fading.Common;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {
-    public static class FadingProfiles
+    public static partial class FadingProfiles
     {
         public static void CreateFader(Agilent.WelvoTix.Apps.Fading.Common.FadingChannelEmulatorSettings em)
         {

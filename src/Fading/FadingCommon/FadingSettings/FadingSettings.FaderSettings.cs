@@ -20,7 +20,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 fader.CarrierFrequency = carrierFrequency;
                 foreach (FadingPathSettings path in fader.Paths)
                 {
-                    if (path.CarrierFrequencyCoupling == CarrierFrequencyCoupling.Doppler)
+                    if (path.CarrierFrequencyCoupling == Common.CarrierFrequencyCoupling.DopplerFrequency)
                     {
                         double doppler = path.DopplerFrequency;
 
@@ -153,7 +153,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 if (newChannel == null)
                     return; // (LEGACY) If channel settings are not correct, do not apply.
 
-                if (newChannel.DelayType != DelayType.None && em.UseDynamicFading)
+                if (newChannel.DelayType != Common.DelayType.Multipath && em.UseDynamicFading)
                 {
                     var delayType = OffendingScenarioName(newChannel.DelayType);
                     FadingMessageManager.Error(string.Format(CultureInfo.CurrentCulture, "{0} disabled when dynamic fading is enabled.", delayType));
@@ -294,15 +294,15 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 switch (type)
                 {
-                    case DelayType.BirthDeath:
+                    case Common.DelayType.BirthDeath:
                         result = "Birth Death";
                         break;
 
-                    case DelayType.HighSpeedTrain:
+                    case Common.DelayType.HighSpeedTrain:
                         result = "High Speed Train";
                         break;
 
-                    case DelayType.MovingPropagation:
+                    case Common.DelayType.MovingPropagation:
                         result = "Moving Propagation";
                         break;
                 }
@@ -412,7 +412,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                         pathDelay = Fading.Path.Delay.Maximum;
                     }
 
-                    double minimum = path.DelayType == DelayType.None ? 0 : Fading.Path.MinimumDelay.Minimum;
+                    double minimum = path.DelayType == FadingPathDelayType.Fixed ? 0 : Fading.Path.MinimumDelay.Minimum;
                     if (pathDelay < minimum)
                     {
                         FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture, "Delay for path {0} clipped to minimum from {1}", i + 1, pathDelay));

@@ -13,7 +13,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 {
     internal static class FadingDataTranslator
     {
-        public static void ApplyModel(ref FadingSettings settings)
+        public static void ApplyModel(ref Common.FadingSettings settings)
         {
             FadingModelInputBlock input = new FadingModelInputBlock();
             ClassErrorMessage error;
@@ -53,7 +53,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             }
         }
 
-        public static void CalculateCorrelation(FadingSettings settings, bool MimoAntennaGainSearch, bool overwriteAntennaGainSettings)
+        public static void CalculateCorrelation(Common.FadingSettings settings, bool MimoAntennaGainSearch, bool overwriteAntennaGainSettings)
         {
             FadingModelInputBlock input = new FadingModelInputBlock();
             FadingModelOutputBlock output;
@@ -856,7 +856,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
         internal static class FadingDataTranslatorOutputHelpers
         {
-            public static void CreateFadingSettings(FadingModelInputBlock input, FadingSettings settings)
+            public static void CreateFadingSettings(FadingModelInputBlock input, Common.FadingSettings settings)
             {
                 int offset = 0;
                 for (int i = 0; i < settings.ChannelEmulators.Length; i++)
@@ -1136,7 +1136,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 settings.Polarization = input.Polarization;
             }
 
-            public static void CreateFadingSettings(FadingModelOutputBlock output, FadingSettings settings, bool overwriteAntennaGainSettings, bool normalizePathLoss)
+            public static void CreateFadingSettings(FadingModelOutputBlock output, Common.FadingSettings settings, bool overwriteAntennaGainSettings, bool normalizePathLoss)
             {
                 int offset = 0;
                 for (int i = 0; i < settings.ChannelEmulators.Length; i++)

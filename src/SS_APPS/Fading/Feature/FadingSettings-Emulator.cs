@@ -65,7 +65,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 FadingProfiles.Populate( em );
 
-                if ( em.CorrelationSource != CorrelationSource.AntennaSetup )
+                if ( em.CorrelationSource != Common.CorrelationSource.AntennaSetup )
                 {
                     Populate( emulatorIndex );
                 }
@@ -253,12 +253,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 FadingChannelEmulatorSettings em = Fading.GetEmulator( emulatorIndex );
 
                 PathConfigSource src = em.PathConfigSource;
-                if ( em.ChannelModel == FadingMIMOModel.User
-                    && src == PathConfigSource.Custom )
+                if ( em.ChannelModel == FadingMIMOModel.Default
+                    && src == Common.PathConfigSource.Custom )
                 {
                     // In this scenario we just set the path source to standard
                     // while the model is applied.
-                    em.PathConfigSource = PathConfigSource.Standard;
+                    em.PathConfigSource = Common.PathConfigSource.Standard;
                 }
 
                 ApplyModel( emulatorIndex, true );
@@ -403,10 +403,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     }
                 }
 
-                if ( em.ChannelModel == FadingMIMOModel.User &&
+                if ( em.ChannelModel == FadingMIMOModel.Default &&
                     em.IsConfigurationMIMO == true &&
-                    em.CorrelationSource != CorrelationSource.AntennaSetup &&
-                    em.PathConfigSource == PathConfigSource.Standard )
+                    em.CorrelationSource != Common.CorrelationSource.AntennaSetup &&
+                    em.PathConfigSource == Common.PathConfigSource.Standard )
                 {
                     // Calculate the per tx/mobile antenna defaults for if necessary for Uniform Rayleigh...
                     // if it becomes a UI issue move to the UI.
@@ -528,7 +528,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     for ( int jPath = 0; jPath < em.Channels[iChan].Paths.Length; jPath++ )
                     {
                         FadingPathSettings psp = em.Channels[iChan].Paths[jPath];
-                        if ( em.PathConfigSource == PathConfigSource.Standard )
+                        if ( em.PathConfigSource == Common.PathConfigSource.Standard )
                         {
                             psp.DopplerFrequency = 200;
                             if ( jPath < 9 ) // there are 9 path settings in this tap...
@@ -657,7 +657,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             protected void CalculateDefaultsForNoModel( FadingChannelEmulatorSettings settings )
             {
                 FadingAntennaSetupSettings antennaConfig = settings.AntennaConfiguration;
-                if (settings.CorrelationSource != CorrelationSource.AntennaSetup)
+                if (settings.CorrelationSource != Common.CorrelationSource.AntennaSetup)
                 {
                     antennaConfig.RxAntennaConfiguration = AntennaConfiguration.ULA;
                     antennaConfig.RxAntennaPattern = AntennaPattern.OmniDirectional;
@@ -682,7 +682,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     settings.Channels[i].DelayType = DelayType.Multipath;
                 }
 
-                if (settings.PathConfigSource != PathConfigSource.Custom)
+                if (settings.PathConfigSource != Common.PathConfigSource.Custom)
                 {
 
                     // These defaults just work like the Non-MIMO siso behaviour's regardless
@@ -828,10 +828,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     }
                 }
 
-                if ( selectedModel == FadingMIMOModel.User )
+                if ( selectedModel == FadingMIMOModel.Default )
                 {
-                    em.PathConfigSource = PathConfigSource.Custom;
-                    em.CorrelationSource = CorrelationSource.CorrelationMatrix;
+                    em.PathConfigSource = Common.PathConfigSource.Custom;
+                    em.CorrelationSource = Common.CorrelationSource.CorrelationMatrix;
                 }
                 ModelChanged( selectedModel, emulatorIndex );
             }

@@ -323,7 +323,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 pathSettings.Subpaths[i] = new FadingSubpathSettings();
             }
 
-            pathSettings.CarrierFrequencyCoupling = dopplerLocked ? CarrierFrequencyCoupling.Coupled : CarrierFrequencyCoupling.Decoupled;
+            pathSettings.CarrierFrequencyCoupling = dopplerLocked ? CarrierFrequencyCoupling.DopplerFrequency : CarrierFrequencyCoupling.VehicleSpeed;
             pathSettings.FrequencyOffset = frequencyOffset;
             pathSettings.StandardDeviationOfGaussian = standardDeviationOfGaussian;
 

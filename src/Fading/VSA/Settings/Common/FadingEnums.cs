@@ -21,7 +21,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         High,
         [ScpiName("BFORming")]
         [GuiName("Beamforming")]
-        BeamForming_MIMO
+        BeamForming_MIMO,
+        [ScpiName("NONE")]
+        [GuiName("None")]
+        None
     }
 
     [ObfuscationAttribute(Exclude = true)]

@@ -821,7 +821,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware
 			{
 				gch = System.Runtime.InteropServices.GCHandle.Alloc(destinationArray, System.Runtime.InteropServices.GCHandleType.Pinned);
 				System.IntPtr ptrToDst = gch.AddrOfPinnedObject();
-				ptrToDst = new IntPtr(ptrToDst.ToInt32() + (destinationIndex * cbDst));
+				ptrToDst = new IntPtr(ptrToDst.ToInt64() + (destinationIndex * cbDst));
 
 				System.Runtime.InteropServices.Marshal.StructureToPtr(o, ptrToDst, fDeleteOld);
 			}
@@ -894,7 +894,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware
 				for (int i = 0; i < sourceElementsToCopy; i++)
 				{
 					System.IntPtr ptrToDst = gch.AddrOfPinnedObject();
-					ptrToDst = new IntPtr(ptrToDst.ToInt32() + (destinationIndex * cbDst));
+					ptrToDst = new IntPtr(ptrToDst.ToInt64() + (destinationIndex * cbDst));
 
 					System.Runtime.InteropServices.Marshal.StructureToPtr(sourceArray[sourceIndex], ptrToDst, fDeleteOld);
 					sourceIndex++;

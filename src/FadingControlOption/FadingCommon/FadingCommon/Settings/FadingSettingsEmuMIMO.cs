@@ -5,7 +5,6 @@ using Agilent.WelvoTix.Apps.Fading.Common;
 using Agilent.WelvoTix.Apps.Fading.Feature.Properties;
 using Agilent.WelvoTix.Platform.Common;
 using Agilent.SS.Api;
-using Agilent.SS.Application;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {
@@ -161,13 +160,13 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 switch (emulator.MIMOTechnology)
                 {
                     case FadingMIMOTechnology.LTE:
-                        emulator.CorrelationSource = CorrelationSource.Standard;
-                        emulator.PathConfigSource = PathConfigSource.Standard;
+                        emulator.CorrelationSource = Common.CorrelationSource.Standard;
+                        emulator.PathConfigSource = Common.PathConfigSource.Standard;
                         break;
 
                     case FadingMIMOTechnology.MobileWiMax:
-                        emulator.CorrelationSource = CorrelationSource.Standard;
-                        emulator.PathConfigSource = PathConfigSource.Standard;
+                        emulator.CorrelationSource = Common.CorrelationSource.Standard;
+                        emulator.PathConfigSource = Common.PathConfigSource.Standard;
                         break;
 
                     case FadingMIMOTechnology.DVB:
@@ -194,19 +193,19 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                         }
 
-                        emulator.CorrelationSource = CorrelationSource.Standard;
-                        emulator.PathConfigSource = PathConfigSource.Standard;
+                        emulator.CorrelationSource = Common.CorrelationSource.Standard;
+                        emulator.PathConfigSource = Common.PathConfigSource.Standard;
                         break;
 
                     case FadingMIMOTechnology.None:
                         emulator.CorrelationType = FadingCorrelationType.Low;
                         
-                        emulator.CorrelationSource = CorrelationSource.CorrelationMatrix;
-                        emulator.PathConfigSource = PathConfigSource.Custom;
+                        emulator.CorrelationSource = Common.CorrelationSource.CorrelationMatrix;
+                        emulator.PathConfigSource = Common.PathConfigSource.Custom;
                         break;
 
                     default:
-                        emulator.PathConfigSource = PathConfigSource.Standard;
+                        emulator.PathConfigSource = Common.PathConfigSource.Standard;
                         break;
                 }
             }
@@ -415,9 +414,9 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                         }
 
                         // Check correlation source is valid for test
-                        if (emulator.CorrelationSource == CorrelationSource.Standard)
+                        if (emulator.CorrelationSource == Common.CorrelationSource.Standard)
                         {
-                            emulator.CorrelationSource = CorrelationSource.AntennaSetup;
+                            emulator.CorrelationSource = Common.CorrelationSource.AntennaSetup;
                         }
                     }
 

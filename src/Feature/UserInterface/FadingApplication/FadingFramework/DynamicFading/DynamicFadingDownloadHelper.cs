@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using Agilent.WelvoTix.Apps.Fading.Feature.Properties;
 using Agilent.WelvoTix.Platform.Common;
+using Agilent.WelvoTix.Apps.Fading.Common;
 
 namespace Agilent.WelvoTix.Apps.Fading.Feature
 {

@@ -1,0 +1,161 @@
+// The start: plays the instrument platform's part for the Fading feature. It sets up the platform's services
+// (stand-ins from stubs/), loads the feature for a channel layout, then reads lines from standard input:
+// SCPI lines go to the SCPI engine, a few host verbs do what the instrument's own buttons do.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using Agilent.Cdf.Api;
+using Agilent.Cdf.Api.UI.Scpi;
+using Agilent.SS.Api;
+using Agilent.WelvoTix.Apps.Fading.Common;
+using Agilent.WelvoTix.Apps.Fading.Feature;
+using Agilent.WelvoTix.Platform.Common;
+using Agilent.WelvoTix.Platform.Common.MessageHandling;
+using Agilent.WelvoTix.Platform.Common.Procedure;
+
+namespace FadingHost
+{
+    public static class Program
+    {
+        private const string Usage =
+            "usage: FadingHost [LAYOUT...]   one LAYOUT per emulator: N = N SISO channels, TxR = T x R MIMO (default: 2)";
+
+        private static readonly SessionId s_session = new RemoteSessionId("SCPI");
+
+        public static int Main(string[] args)
+        {
+            List<FadingChannelInfo> channels;
+            try
+            {
+                channels = Layout(args.Length > 0 ? args : new[] { "2" });
+            }
+            catch (FormatException e)
+            {
+                Console.Error.WriteLine(e.Message);
+                Console.Error.WriteLine(Usage);
+                return 2;
+            }
+
+            ScpiEngine engine = SetUpPlatform();
+            var feature = new FadingFeatureControl();
+            feature.Startup(2);
+            feature.Initialize(channels.ToArray(), null);
+            PrintLayout(feature);
+
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal))
+                    continue;
+                if (line == "quit" || line == "exit")
+                    break;
+                Console.WriteLine("> " + line);
+                try
+                {
+                    if (line[0] == ':' || line[0] == '*')
+                    {
+                        string reply = engine.Execute(line, s_session);
+                        if (reply != null)
+                            Console.WriteLine(reply);
+                    }
+                    else
+                    {
+                        Verb(feature, engine, line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries));
+                    }
+                }
+                catch (InstrumentException e)
+                {
+                    Console.WriteLine("ERROR {0},\"{1}\"", e.ErrorNumber, e.Message);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("ERROR: {0}: {1}", e.GetType().Name, e.Message);
+                }
+            }
+            feature.Dispose();
+            return 0;
+        }
+
+        /// <summary>The platform's services that the feature asks for.</summary>
+        private static ScpiEngine SetUpPlatform()
+        {
+            var engine = new ScpiEngine();
+            ServiceProvider.AddService(typeof(ScpiEngine), engine);
+            ServiceProvider.AddService(typeof(ILicenseManager), new LicenseManager("N5106A"));
+            var publisher = new MessagePublisher();
+            publisher.MessagePublished += (internalMessage, type, message, id) =>
+                Console.WriteLine("MESSAGE [{0}] {1}: {2}", (Agilent.SS.Framework.WelvoTixMessageType)type, message, internalMessage);
+            ServiceProvider.AddService(typeof(MessagePublisher), publisher);
+            return engine;
+        }
+
+        /// <summary>
+        /// The channels of each emulator: a device (a fading board channel) runs two channels; each emulator
+        /// starts on a device of its own.
+        /// </summary>
+        private static List<FadingChannelInfo> Layout(string[] emulators)
+        {
+            var channels = new List<FadingChannelInfo>();
+            int device = 0;
+            for (int e = 0; e < emulators.Length; e++)
+            {
+                string[] parts = emulators[e].ToLowerInvariant().Split('x');
+                bool mimo = parts.Length == 2;
+                int tx = 0, rx = 0;
+                if (parts.Length > 2 || !int.TryParse(parts[0], out tx) || tx < 1 || (mimo && (!int.TryParse(parts[1], out rx) || rx < 1)))
+                    throw new FormatException("bad layout '" + emulators[e] + "'");
+                int count = mimo ? tx * rx : tx;
+                string group = "Emulator" + (e + 1);
+                for (int c = 0; c < count; c++)
+                {
+                    string txName = string.Format(CultureInfo.InvariantCulture, "E{0}Tx{1}", e + 1, (mimo ? c / rx : c) + 1);
+                    string rxName = string.Format(CultureInfo.InvariantCulture, "E{0}Rx{1}", e + 1, (mimo ? c % rx : c) + 1);
+                    FadingNodeConfig config = (c / 2) * 2 + 1 < count ? FadingNodeConfig.SISO_x2 : FadingNodeConfig.SISO_x1;
+                    channels.Add(new FadingChannelInfo(device + c / 2, c % 2, config, group + "Ch" + (c + 1), group, rxName, txName)
+                    {
+                        ChannelIndex = channels.Count,
+                        IsActive = true,
+                    });
+                }
+                device += (count + 1) / 2;
+            }
+            return channels;
+        }
+
+        private static void PrintLayout(FadingFeatureControl feature)
+        {
+            var emulators = feature.Application.Settings.Settings.ChannelEmulators;
+            for (int e = 0; e < emulators.Length; e++)
+            {
+                var em = emulators[e];
+                Console.WriteLine("Emulator {0}: {1} channel(s), {2} Tx x {3} Rx, {4}, {5} paths per channel",
+                    e + 1, em.Channels.Length, em.AntennaConfiguration.NumberOfTxAntennas, em.AntennaConfiguration.NumberOfRxAntennas,
+                    em.IsConfigurationMIMO ? "MIMO" : "SISO", em.Channels.Length > 0 ? em.Channels[0].Paths.Length : 0);
+            }
+            foreach (FadingChannelInfo c in feature.Channels.OfType<FadingChannelInfo>())
+                Console.WriteLine("  {0}: device {1} subchannel {2} ({3}), {4} -> {5}", c.Name, c.DeviceIndex, c.Subchannel, c.Config, c.Tx, c.Rx);
+            Console.WriteLine("Ready: SCPI lines start with ':' or '*'; 'help' lists the host verbs.");
+        }
+
+        private static void Verb(FadingFeatureControl feature, ScpiEngine engine, string[] words)
+        {
+            switch (words[0].ToLowerInvariant())
+            {
+                case "help":
+                    Console.WriteLine("host verbs: commands [all] | quit");
+                    break;
+                case "commands":
+                    foreach (string command in engine.ListCommands(words.Length > 1 && words[1] == "all"))
+                        Console.WriteLine(command);
+                    break;
+                default:
+                    Console.WriteLine("ERROR: unknown verb '{0}' (help lists them)", words[0]);
+                    break;
+            }
+        }
+    }
+}
