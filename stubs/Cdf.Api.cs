@@ -49,9 +49,25 @@ namespace Agilent.Cdf.Api
         public InstrumentException(Enum statusId) : this(statusId, null) { }
 
         public InstrumentException(Enum statusId, Exception innerException)
-            : base(statusId.ToString() + (innerException != null ? ": " + innerException.Message : string.Empty), innerException)
+            : base(Text(statusId) + (innerException != null ? ": " + innerException.Message : string.Empty), innerException)
         {
             StatusId = statusId;
+        }
+
+        /// <summary>The standard text of a SCPI error; a feature's status id by its name.</summary>
+        private static string Text(Enum statusId)
+        {
+            if (!(statusId is ScpiStatusNumber))
+                return statusId.ToString();
+            switch ((ScpiStatusNumber)statusId)
+            {
+                case ScpiStatusNumber.UndefinedHeader: return "Undefined header";
+                case ScpiStatusNumber.HeaderSuffixOutOfRange: return "Header suffix out of range";
+                case ScpiStatusNumber.MissingParameter: return "Missing parameter";
+                case ScpiStatusNumber.SettingsConflict: return "Settings conflict";
+                case ScpiStatusNumber.DataOutOfRange: return "Data out of range";
+                default: return "Illegal parameter value";
+            }
         }
 
         public Enum StatusId { get; }

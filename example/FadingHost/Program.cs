@@ -25,6 +25,9 @@ namespace FadingHost
 
         private static readonly SessionId s_session = new RemoteSessionId("SCPI");
 
+        /// <summary>The instrument's fading capability: the most channels one emulator can have.</summary>
+        private const int MaxChannelsPerEmulator = 16;
+
         public static int Main(string[] args)
         {
             List<FadingChannelInfo> channels;
@@ -39,10 +42,8 @@ namespace FadingHost
                 return 2;
             }
 
-            ScpiEngine engine = SetUpPlatform();
-            var feature = new FadingFeatureControl();
-            feature.Startup(2);
-            feature.Initialize(channels.ToArray(), null);
+            ScpiEngine engine = SetUpPlatform(Console.WriteLine);
+            FadingFeatureControl feature = Load(channels);
             PrintLayout(feature);
 
             string line;
@@ -80,24 +81,34 @@ namespace FadingHost
             return 0;
         }
 
-        /// <summary>The platform's services that the feature asks for.</summary>
-        private static ScpiEngine SetUpPlatform()
+        /// <summary>The platform's services that the feature asks for; published messages go to <paramref name="print"/>.</summary>
+        public static ScpiEngine SetUpPlatform(Action<string> print)
         {
             var engine = new ScpiEngine();
             ServiceProvider.AddService(typeof(ScpiEngine), engine);
             ServiceProvider.AddService(typeof(ILicenseManager), new LicenseManager("N5106A"));
             var publisher = new MessagePublisher();
-            publisher.MessagePublished += (internalMessage, type, message, id) =>
-                Console.WriteLine("MESSAGE [{0}] {1}: {2}", (Agilent.SS.Framework.WelvoTixMessageType)type, message, internalMessage);
+            publisher.MessagePublished += (internalMessage, type, message, id) => print(string.Format(CultureInfo.InvariantCulture,
+                "MESSAGE [{0}] {1}: {2}", (Agilent.SS.Framework.WelvoTixMessageType)type, message, internalMessage));
             ServiceProvider.AddService(typeof(MessagePublisher), publisher);
             return engine;
+        }
+
+        /// <summary>Loads the feature as the platform does: start-up, the channel layout, then the configured state.</summary>
+        public static FadingFeatureControl Load(IEnumerable<FadingChannelInfo> channels)
+        {
+            var feature = new FadingFeatureControl();
+            feature.Startup(MaxChannelsPerEmulator);
+            feature.Initialize(channels.ToArray(), null);
+            feature.SetSystemState(SystemState.Configured);
+            return feature;
         }
 
         /// <summary>
         /// The channels of each emulator: a device (a fading board channel) runs two channels; each emulator
         /// starts on a device of its own.
         /// </summary>
-        private static List<FadingChannelInfo> Layout(string[] emulators)
+        public static List<FadingChannelInfo> Layout(params string[] emulators)
         {
             var channels = new List<FadingChannelInfo>();
             int device = 0;

@@ -7,7 +7,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
     {
         private static string s_defaultWaveformDirectory = Path.Combine(CommonToolsUtility.GetApplicationStartupDirectory(), c_defaultFadingDirectoryName);
 
-        private const string c_defaultFadingDirectoryName = @"Applications\Fading";
+        private const string c_defaultFadingDirectoryName = "Applications/Fading";
 
         public static string DefaultFadingDirectory
         {

@@ -533,7 +533,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             {
                 var scaleFactorParameters = (
                     from fs in fadingApplication.AsNonDefault().Yield()
-                    from s in fs.Settings.Settings.AsNonDefault().Yield()
+                    from s in fs.Settings.AsNonDefault().Yield().Select(f => f.Settings)
                     select new
                     {
                         Settings = s,
@@ -565,7 +565,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 var scaleFactorParameters = (
                     from fs in fadingApplication.AsNonDefault().Yield()
-                    from s in fs.Settings.Settings.AsNonDefault().Yield()
+                    from s in fs.Settings.AsNonDefault().Yield().Select(f => f.Settings)
                     select new
                     {
                         Settings = s,
@@ -583,7 +583,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 var scaleFactorParameters = (
                     from fs in fadingApplication.AsNonDefault().Yield()
-                    from s in fs.Settings.Settings.AsNonDefault().Yield()
+                    from s in fs.Settings.AsNonDefault().Yield().Select(f => f.Settings)
                     select new
                     {
                         Settings = s,
