@@ -769,7 +769,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 UISupport.Couplings.EmulatorMultiprobeConstellation);
             node = AddScpiNode(baseNodeName
                         + "OTA"+":MPRobe:PROBe[:POSition]",
-                UISupport.Couplings.EmulatorMultiprobePolarization);
+                UISupport.Couplings.AntennaMultiprobePosition);
             node.Parent.NumericSuffix = antennaNumericSuffix1;
             node = AddScpiNode(baseNodeName
                         + "OTA"+":MPRobe:PROBe:CLUSter:WEIGht",
