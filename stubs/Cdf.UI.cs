@@ -240,7 +240,7 @@ namespace Agilent.Cdf.Api.UI
             return d;
         }
 
-        public override string Format(object value) => ((double)value).ToString("R", CultureInfo.InvariantCulture);
+        public override string Format(object value) => ((double)value).ToString("G15", CultureInfo.InvariantCulture);
     }
 
     public enum AngleUnit { Degree, Degrees = Degree, Radian }

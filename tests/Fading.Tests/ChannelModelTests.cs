@@ -1,0 +1,85 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using Agilent.WelvoTix.Apps.Fading.Common;
+using Xunit;
+
+namespace Fading.Tests
+{
+    public class ChannelModelTests
+    {
+        [Fact]
+        public void AFadersStandardModelFillsItsPathsFromTheStandardsTable()
+        {
+            var instrument = new Instrument("2");
+            instrument.Scpi(":BASE:CHANnel1:STANdard:CMODel LTEMS1EPA");
+
+            // 3GPP TS 36.101 Table B.2.1-2, EPA at 5 Hz
+            FadingPathSettings[] paths = instrument.Settings.ChannelEmulators[0].Channels[0].Paths;
+            Assert.Equal(7, paths.Count(p => p.Enabled));
+            Assert.Equal(new[] { 0, 30, 70, 90, 110, 190, 410 }, paths.Take(7).Select(p => (int)Math.Round(p.Delay * 1e9)));
+            Assert.Equal(new[] { 0, 1, 2, 3, 8, 17.2, 20.8 }, paths.Take(7).Select(p => p.Loss));
+            Assert.All(paths.Take(7), p => Assert.Equal(5.0, p.DopplerFrequency));
+            Assert.Equal("LTE", instrument.Scpi(":BASE:CHANnel1:STANdard:TECH?"));
+
+            // a model with no profile leaves the fader as it was
+            instrument.Scpi(":BASE:CHANnel1:STANdard:CMODel CDMABS1");
+            Assert.Equal("LTEMS1EPA", instrument.Scpi(":BASE:CHANnel1:STANdard:CMODel?"));
+        }
+
+        [Fact]
+        public void AnEmulatorsModelGivesNormalisedCorrelationFromTheAntennaSetup()
+        {
+            var instrument = new Instrument("2x2");
+            instrument.Scpi(":BASE:STANdard1:TECH DVB");
+            instrument.Scpi(":BASE:STANdard1:DVB:SCENario MTU6");
+            Assert.Equal(new[] { 0, 200, 500, 1600, 2300, 5000 },
+                instrument.Settings.ChannelEmulators[0].Channels[3].Paths.Take(6).Select(p => (int)Math.Round(p.Delay * 1e9)));
+
+            instrument.Scpi(":BASE:CORRelation:SOURce ANT");
+            instrument.Scpi(":BASE:PCSource CUST");
+            for (int c = 1; c <= 4; c++)
+                instrument.Scpi($":BASE:CHANnel{c}:PATH1:AOA:AS 35");
+            double[,] near = Correlation(instrument);
+            instrument.Scpi(":BASE:RX:ANTenna2:XCOordinate 3");
+            double[,] far = Correlation(instrument);
+
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Equal(1.0, near[i, i], 6);
+                for (int j = 0; j < 4; j++)
+                    Assert.Equal(near[i, j], near[j, i], 6);
+            }
+            // two Rx antennas 0.5 and 3 wavelengths apart under a Laplacian spectrum of 35 degrees at broadside:
+            // |sum P(phi) exp(j 2 pi d sin phi)| = 0.332 and 0.036
+            Assert.Equal(0.332, near[0, 2], 2);
+            Assert.Equal(0.036, far[0, 2], 2);
+        }
+
+        [Fact]
+        public void LteMimoModelsNeedALicenceThatIsRefused()
+        {
+            var instrument = new Instrument("2x2");
+            instrument.Scpi(":BASE:STANdard1:TECH DVB");
+            instrument.Scpi(":BASE:STANdard1:DVB:SCENario MTU6");
+            instrument.Scpi(":BASE:STANdard1:TECH LTE");
+
+            Assert.Contains(instrument.Messages, m => m.Contains("The LTE channel models require a license"));
+            Assert.Equal(FadingMIMOModel.DVBTMobileTU6, instrument.Settings.ChannelEmulators[0].ChannelModel);
+        }
+
+        /// <summary>|correlation| of the first path between the 4 channels, as the correlation queries give it.</summary>
+        private static double[,] Correlation(Instrument instrument)
+        {
+            var matrix = new double[4, 4];
+            for (int c = 0; c < 4; c++)
+                for (int f = 0; f < 4; f++)
+                {
+                    double[] parts = instrument.Scpi($":BASE:CORRelation:CHANnel{c + 1}:CHANnel{f + 1}:PATHNODE1?").Trim('"').Split(',')
+                        .Select(t => double.Parse(t, CultureInfo.InvariantCulture)).ToArray();
+                    matrix[c, f] = Math.Sqrt(parts[0] * parts[0] + parts[1] * parts[1]);
+                }
+            return matrix;
+        }
+    }
+}
