@@ -152,12 +152,40 @@ namespace FadingHost
             Console.WriteLine("Ready: SCPI lines start with ':' or '*'; 'help' lists the host verbs.");
         }
 
+        /// <summary>What the platform does on play: pre-arm, the arm procedure item, the settings update, running.</summary>
+        public static void Play(FadingFeatureControl feature)
+        {
+            IWelvoTixArmProcedureItem arm = feature;
+            feature.ProcessPreArm();
+            if (arm.DownloadRequired)
+                arm.DownloadItem.Start();
+            feature.UpdateSettings();
+            feature.SetSystemState(SystemState.Running);
+        }
+
+        private static void PrintGains(FadingFeatureControl feature)
+        {
+            FadingChannelInfo[] channels = feature.Channels.OfType<FadingChannelInfo>().ToArray();
+            FadingFeatureControl.GetPathGain(channels);
+            foreach (FadingChannelInfo c in channels)
+                Console.WriteLine("  {0}: reference gain {1:G6}, output sample rate {2:G6} Sa/s", c.Name, c.PathGain,
+                    feature.GetOutputSampleRate(c.DeviceIndex, c.Subchannel));
+        }
+
         private static void Verb(FadingFeatureControl feature, ScpiEngine engine, string[] words)
         {
             switch (words[0].ToLowerInvariant())
             {
                 case "help":
-                    Console.WriteLine("host verbs: commands [all] | quit");
+                    Console.WriteLine("host verbs: commands [all] | play | stop | quit");
+                    break;
+                case "play":
+                    Play(feature);
+                    PrintGains(feature);
+                    break;
+                case "stop":
+                    feature.SetSystemState(SystemState.Configured);
+                    Console.WriteLine("stopped");
                     break;
                 case "commands":
                     foreach (string command in engine.ListCommands(words.Length > 1 && words[1] == "all"))
