@@ -74,7 +74,10 @@ namespace FadingHost
                 }
                 catch (Exception e)
                 {
-                    Console.WriteLine("ERROR: {0}: {1}", e.GetType().Name, e.Message);
+                    var text = new System.Text.StringBuilder("ERROR: " + e.Message);
+                    for (Exception inner = e.InnerException; inner != null; inner = inner.InnerException)
+                        text.Append(" (" + inner.Message + ")");
+                    Console.WriteLine(text);
                 }
             }
             feature.Dispose();

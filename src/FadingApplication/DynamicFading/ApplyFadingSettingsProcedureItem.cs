@@ -41,6 +41,8 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
             uiSupport.Events.EmulatorDynamicFadingDownloadRequiredChanged += 
                 new FadingSettingChangedEventHandler<bool>(FadingDataCouplings_DynamicFadingDownloadRequiredChanged);
+            uiSupport.m_application.DownloadHelper.UpdateSettingsProgress += (emulatorIndex, status) =>
+                FadingMessageManager.Information(string.Format("Dynamic fading, emulator {0}: {1}", emulatorIndex + 1, status));
 
             Init();
         }

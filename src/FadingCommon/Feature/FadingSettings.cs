@@ -414,7 +414,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
         public void DynamicFadingFileChanged(String filename, Int32 emulatorIndex)
         {
-            Fading.GetEmulator(emulatorIndex).DynamicFadingFile = filename;
+            Fading.GetEmulator(emulatorIndex).DynamicFadingFile = FadingCommomToolsUtility.GetFadingFileFullPath(filename);
             InvalidateDynamicFadingFile(emulatorIndex);
         }
 
