@@ -12,7 +12,7 @@ namespace Fading.Tests
     /// <summary>The feature loaded by the example host for a layout, with its SCPI engine and the messages it published.</summary>
     internal sealed class Instrument
     {
-        private static readonly SessionId s_session = new RemoteSessionId("test");
+        internal static readonly SessionId Session = new RemoteSessionId("test");
 
         public Instrument(params string[] layout)
         {
@@ -25,6 +25,10 @@ namespace Fading.Tests
         public List<string> Messages { get; } = new List<string>();
         public Agilent.WelvoTix.Apps.Fading.Common.FadingSettings Settings => Feature.Application.Settings.Settings;
 
-        public string Scpi(string line) => Engine.Execute(line, s_session);
+        public string Scpi(string line) => Engine.Execute(line, Session);
+
+        /// <summary>The feature's UI support, which the platform's GUI (not here) would use.</summary>
+        public FadingUISupport UiSupport => (FadingUISupport)typeof(FadingFeatureControl)
+            .GetProperty("UiSupport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Feature);
     }
 }
