@@ -43,6 +43,7 @@ namespace FadingHost
             }
 
             ScpiEngine engine = SetUpPlatform(Console.WriteLine);
+            EventManager.EventFired += (id, argument) => Console.WriteLine("EVENT {0} {1}", id, argument);
             FadingFeatureControl feature = Load(channels);
             PrintLayout(feature);
 
@@ -175,12 +176,84 @@ namespace FadingHost
                     feature.GetOutputSampleRate(c.DeviceIndex, c.Subchannel));
         }
 
+        /// <summary>What the platform shows of the output power: each channel's output RMS for an input RMS.</summary>
+        private static void PrintPower(FadingFeatureControl feature, double inputRms)
+        {
+            FadingChannelInfo[] channels = feature.Channels.OfType<FadingChannelInfo>().ToArray();
+            FadingFeatureControl.GetPathGain(channels);
+            foreach (FadingChannelInfo c in channels)
+                c.InputRms = inputRms;
+            feature.GetOutputRMSPerChannel(channels);
+            foreach (FadingChannelInfo c in channels)
+                Console.WriteLine("  {0}: path gain {1:G6}, input RMS {2:G6}, output RMS {3:G6}", c.Name, c.PathGain, c.InputRms, c.OutputRms);
+        }
+
+        /// <summary>The platform's overflow-avoidance control: the feature's override in manual mode with a value, or off.</summary>
+        private static void Override(FadingFeatureControl feature, string[] words)
+        {
+            IOverflowAvoidanceControl control = feature;
+            OverflowAvoidanceManualOverride scale = control.OverflowAvoidanceManualOverrides.FirstOrDefault();
+            if (scale == null)
+            {
+                Console.WriteLine("no overflow-avoidance override offered");
+                return;
+            }
+            if (words.Length > 1)
+            {
+                bool manual = words[1].ToLowerInvariant() == "manual";
+                if (manual && words.Length > 2)
+                    scale.ManualValue = double.Parse(words[2], CultureInfo.InvariantCulture);
+                scale.Mode = manual ? ManualOverrideMode.ManualOverride : ManualOverrideMode.Off;
+            }
+            Console.WriteLine("{0} override: mode {1}, manual value {2:G6}, automatic value {3:G6}", scale.Name, scale.Mode, scale.ManualValue, scale.GetAutoValue());
+        }
+
         private static void Verb(FadingFeatureControl feature, ScpiEngine engine, string[] words)
         {
             switch (words[0].ToLowerInvariant())
             {
                 case "help":
-                    Console.WriteLine("host verbs: commands [all] | play | stop | quit");
+                    Console.WriteLine("host verbs: commands [all] | play | stop | save FILE | recall FILE | copy N | paste N... | preset |");
+                    Console.WriteLine("            power [INPUT_RMS] | rates | latency | override off|manual [VALUE] | quit");
+                    break;
+                case "save":
+                    using (FileStream file = File.Create(words[1]))
+                        feature.Application.Save(file, new BinaryFormatter());
+                    Console.WriteLine("saved to " + words[1]);
+                    break;
+                case "recall":
+                    using (FileStream file = File.OpenRead(words[1]))
+                        feature.Application.Recall(file, new BinaryFormatter());
+                    Console.WriteLine("recalled " + words[1]);
+                    break;
+                case "copy":
+                    feature.Application.Copy(int.Parse(words[1], CultureInfo.InvariantCulture) - 1);
+                    Console.WriteLine("copied channel " + words[1]);
+                    break;
+                case "paste":
+                    feature.Application.Paste(words.Skip(1).Select(w => int.Parse(w, CultureInfo.InvariantCulture) - 1).ToArray());
+                    Console.WriteLine("pasted onto channel(s) " + string.Join(", ", words.Skip(1)));
+                    break;
+                case "preset":
+                    feature.Application.Reset();
+                    Console.WriteLine("preset");
+                    break;
+                case "power":
+                    PrintPower(feature, words.Length > 1 ? double.Parse(words[1], CultureInfo.InvariantCulture) : 1.0);
+                    break;
+                case "rates":
+                    foreach (FadingChannelInfo c in feature.Channels.OfType<FadingChannelInfo>())
+                        Console.WriteLine("  {0}: input {1:G6} Sa/s, output {2:G6} Sa/s, fader bandwidth {3:G6} Hz", c.Name,
+                            feature.GetInputSampleRate(c.DeviceIndex, c.Subchannel), feature.GetOutputSampleRate(c.DeviceIndex, c.Subchannel),
+                            feature.GetFaderBandwidth(c.DeviceIndex));
+                    break;
+                case "latency":
+                    Console.WriteLine("latency calibration needed: " + feature.SetupForLatencyCal());
+                    feature.RunLatencyCal();
+                    feature.EndLatencyCal();
+                    break;
+                case "override":
+                    Override(feature, words);
                     break;
                 case "play":
                     Play(feature);

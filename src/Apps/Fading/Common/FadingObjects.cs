@@ -36,6 +36,11 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             : base(that.Polarization, that.XCoordinate, that.YCoordinate)
         {
         }
+
+        protected Antenna(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
     }
 
     [Serializable]
