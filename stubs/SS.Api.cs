@@ -17,12 +17,6 @@ namespace Agilent.SS.Api
                 s_services[type] = service;
         }
 
-        public static void RemoveService(Type type)
-        {
-            lock (s_services)
-                s_services.Remove(type);
-        }
-
         public static object GetService(Type type)
         {
             lock (s_services)
