@@ -43,7 +43,6 @@ namespace FadingHost
             }
 
             ScpiEngine engine = SetUpPlatform(Console.WriteLine);
-            EventManager.EventFired += (id, argument) => Console.WriteLine("EVENT {0} {1}", id, argument);
             FadingFeatureControl feature = Load(channels);
             PrintLayout(feature);
 
@@ -248,9 +247,18 @@ namespace FadingHost
                             feature.GetFaderBandwidth(c.DeviceIndex));
                     break;
                 case "latency":
-                    Console.WriteLine("latency calibration needed: " + feature.SetupForLatencyCal());
-                    feature.RunLatencyCal();
-                    feature.EndLatencyCal();
+                    Action<Guid, object> show = (id, argument) => Console.WriteLine("  event {0}: {1}", id, argument);
+                    EventManager.EventFired += show;
+                    try
+                    {
+                        Console.WriteLine("latency calibration needed: " + feature.SetupForLatencyCal());
+                        feature.RunLatencyCal();
+                        feature.EndLatencyCal();
+                    }
+                    finally
+                    {
+                        EventManager.EventFired -= show;
+                    }
                     break;
                 case "override":
                     Override(feature, words);
