@@ -22,6 +22,18 @@ namespace Fading.Tests
             Assert.All(paths.Take(7), p => Assert.Equal(5.0, p.DopplerFrequency));
             Assert.Equal("LTE", instrument.Scpi(":BASE:CHANnel1:STANdard:TECH?"));
 
+            // HIPERLAN/2 model D: 18 paths at 3 m/s, the first one Rician, K = 10 with its direct component at 0.7 fd
+            instrument.Scpi(":BASE:CHANnel2:FREQuency 5.2e9");
+            instrument.Scpi(":BASE:CHANnel2:STANdard:CMODel WLAND");
+            paths = instrument.Settings.ChannelEmulators[0].Channels[1].Paths;
+            Assert.Equal(18, paths.Count(p => p.Enabled));
+            Assert.Equal(1050, (int)Math.Round(paths[17].Delay * 1e9));
+            Assert.Equal(27.6, paths[17].Loss);
+            Assert.Equal(new[] { FadingType.Rician, FadingType.Rayleigh }, paths.Take(2).Select(p => p.FadingType).ToArray());
+            Assert.Equal(10.0, paths[0].RicianKFactor);
+            Assert.Equal(0.7, Math.Cos(paths[0].LOSAOA * Math.PI / 180), 9);
+            Assert.Equal(52.0, paths[1].DopplerFrequency, 0);
+
             // a model with no profile leaves the fader as it was
             instrument.Scpi(":BASE:CHANnel1:STANdard:CMODel CDMABS1");
             Assert.Equal("LTEMS1EPA", instrument.Scpi(":BASE:CHANnel1:STANdard:CMODel?"));

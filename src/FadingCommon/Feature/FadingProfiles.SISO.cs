@@ -129,6 +129,22 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         private static readonly TapProfile s_TetraHT = new TapProfile(Us, new[] { 0.0, 15 }, new[] { 0.0, -8.6 });
         private static readonly TapProfile s_TetraEQ = new TapProfile(Us, new[] { 0.0, 11.6, 73.2, 99.3 }, new[] { 0.0, -10.2, -17.3, -26.1 });
 
+        // ETSI BRAN HIPERLAN/2 models A to E; the first path of model D has a direct component, K = 10 at 0.7 fd
+        private static readonly TapProfile s_WlanA = new TapProfile(Ns,
+            new[] { 0.0, 10, 20, 30, 40, 50, 60, 70, 80, 90, 110, 140, 170, 200, 240, 290, 340, 390 },
+            new[] { 0.0, -0.9, -1.7, -2.6, -3.5, -4.3, -5.2, -6.1, -6.9, -7.8, -4.7, -7.3, -9.9, -12.5, -13.7, -18.0, -22.4, -26.7 });
+        private static readonly TapProfile s_WlanB = new TapProfile(Ns,
+            new[] { 0.0, 10, 20, 30, 50, 80, 110, 140, 180, 230, 280, 330, 380, 430, 490, 560, 640, 730 },
+            new[] { -2.6, -3.0, -3.5, -3.9, 0.0, -1.3, -2.6, -3.9, -3.4, -5.6, -7.7, -9.9, -12.1, -14.3, -15.4, -18.4, -20.7, -24.6 });
+        private static readonly double[] s_WlanCDDelays = { 0.0, 10, 20, 30, 50, 80, 110, 140, 180, 230, 280, 330, 400, 490, 600, 730, 880, 1050 };
+        private static readonly TapProfile s_WlanC = new TapProfile(Ns, s_WlanCDDelays,
+            new[] { -3.3, -3.6, -3.9, -4.2, 0.0, -0.9, -1.7, -2.6, -1.5, -3.0, -4.4, -5.9, -5.3, -7.9, -9.4, -13.2, -16.3, -21.2 });
+        private static readonly TapProfile s_WlanD = new TapProfile(Ns, s_WlanCDDelays,
+            new[] { 0.0, -10.0, -10.3, -10.6, -6.4, -7.2, -8.1, -9.0, -7.9, -9.4, -10.8, -12.3, -11.7, -14.3, -15.8, -19.6, -22.7, -27.6 }) { FirstPathRicianK = 10, FirstPathLOSAOA = s_RiceLOSAOA };
+        private static readonly TapProfile s_WlanE = new TapProfile(Ns,
+            new[] { 0.0, 10, 20, 40, 70, 100, 140, 190, 240, 320, 430, 560, 710, 880, 1070, 1280, 1510, 1760 },
+            new[] { -4.9, -5.1, -5.2, -0.8, -1.3, -1.9, -0.3, -1.2, -2.1, 0.0, -1.9, -2.8, -5.4, -7.3, -10.6, -13.4, -17.4, -20.9 });
+
         // HSPA bands grouped as FadingProfiles.GetModel groups them, and the speeds that TS 25.101 Annex B gives
         // each group for the 3, 30, 50, 120 and 250 km/h of bands I to IV
         private static readonly int[][] s_HspaBandGroups = { new[] { 1, 2, 3, 4, 9, 10, 25 }, new[] { 5, 6, 8, 19, 20 }, new[] { 7 }, new[] { 11, 21 }, new[] { 12, 13, 14 } };
@@ -251,6 +267,14 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             add(FadingSISOModel.COST259TUxTwentyT, FadingSISOTechnology.COST259, FadingSISOScenario.TUx20Tap, null, null, AtSpeed(s_Cost259TU, 50));
             add(FadingSISOModel.COST259RAxTenT, FadingSISOTechnology.COST259, FadingSISOScenario.RAx10Tap, null, null, AtSpeed(s_Cost259RA, 120));
             add(FadingSISOModel.COST259HTxTwentyT, FadingSISOTechnology.COST259, FadingSISOScenario.HTx20Tap, null, null, AtSpeed(s_Cost259HT, 120));
+
+            // Wireless LAN at the 3 m/s of the HIPERLAN/2 models
+            var wlan = FadingSISOTechnology.WLAN;
+            add(FadingSISOModel.WirelessLANModelA, wlan, FadingSISOScenario.ModelA, null, null, AtSpeed(s_WlanA, 10.8));
+            add(FadingSISOModel.WirelessLANModelB, wlan, FadingSISOScenario.ModelB, null, null, AtSpeed(s_WlanB, 10.8));
+            add(FadingSISOModel.WirelessLANModelC, wlan, FadingSISOScenario.ModelC, null, null, AtSpeed(s_WlanC, 10.8));
+            add(FadingSISOModel.WirelessLANModelD, wlan, FadingSISOScenario.ModelD, null, null, AtSpeed(s_WlanD, 10.8));
+            add(FadingSISOModel.WirelessLANModelE, wlan, FadingSISOScenario.ModelE, null, null, AtSpeed(s_WlanE, 10.8));
 
             // TD-SCDMA
             add(FadingSISOModel.TDSCDMACaseOne, FadingSISOTechnology.TDSCDMA, FadingSISOScenario.Case1, null, null, AtSpeed(s_TdCase1, 3));
