@@ -34,6 +34,13 @@ namespace Fading.Tests
             Assert.Equal(0.7, Math.Cos(paths[0].LOSAOA * Math.PI / 180), 9);
             Assert.Equal(52.0, paths[1].DopplerFrequency, 0);
 
+            // 802.11p highway LOS: a static first path, the others half-bathtub at their signed Doppler frequencies in Hz
+            instrument.Scpi(":BASE:CHANnel2:STANdard:CMODel IEEE11PHLOS");
+            paths = instrument.Settings.ChannelEmulators[0].Channels[1].Paths;
+            Assert.Equal(new[] { FadingType.Static, FadingType.Rayleigh }, paths.Take(2).Select(p => p.FadingType).ToArray());
+            Assert.Equal(new[] { 0.0, 689, -492, 886 }, paths.Take(4).Select(p => p.DopplerFrequency));
+            Assert.Equal(RayleighGenerationMethod.HalfBathtub, paths[2].SpectralShape);
+
             // a model with no profile leaves the fader as it was
             instrument.Scpi(":BASE:CHANnel1:STANdard:CMODel CDMABS1");
             Assert.Equal("LTEMS1EPA", instrument.Scpi(":BASE:CHANnel1:STANdard:CMODel?"));
@@ -66,6 +73,33 @@ namespace Fading.Tests
             // |sum P(phi) exp(j 2 pi d sin phi)| = 0.332 and 0.036
             Assert.Equal(0.332, near[0, 2], 2);
             Assert.Equal(0.036, far[0, 2], 2);
+        }
+
+        [Fact]
+        public void AFixedWimaxEmulatorModelFillsEveryChannelFromTheSuiTable()
+        {
+            var instrument = new Instrument("2x2");
+            instrument.Scpi(":BASE:STANdard1:TECH FWIM");
+            instrument.Scpi(":BASE:STANdard1:FWIMax:SCENario SUI3");
+
+            // SUI-3, omnidirectional antenna, 90 % coverage: the first tap Rician with K = 1 (0 dB), rounded spectra
+            Assert.All(instrument.Settings.ChannelEmulators[0].Channels, channel =>
+            {
+                Assert.Equal(3, channel.Paths.Count(p => p.Enabled));
+                Assert.Equal(new[] { 0, 400, 900 }, channel.Paths.Take(3).Select(p => (int)Math.Round(p.Delay * 1e9)));
+                Assert.Equal(new[] { 0.0, 5, 10 }, channel.Paths.Take(3).Select(p => p.Loss));
+                Assert.Equal(new[] { 0.4, 0.3, 0.5 }, channel.Paths.Take(3).Select(p => p.DopplerFrequency));
+                Assert.Equal(new[] { FadingType.Rician, FadingType.Rayleigh }, channel.Paths.Take(2).Select(p => p.FadingType).ToArray());
+                Assert.Equal(0.0, channel.Paths[0].RicianKFactor);
+                Assert.Equal(RayleighGenerationMethod.Rounded, channel.Paths[1].SpectralShape);
+            });
+            Assert.Equal("FWIM", instrument.Scpi(":BASE:CHANnel4:STANdard:TECH?"));
+            Assert.Equal("SUI3", instrument.Scpi(":BASE:CHANnel4:STANdard:SCENario?"));
+
+            // the 30-degree antenna has no table: the paths stay
+            instrument.Scpi(":BASE:STANdard1:FWIMax:ANTenna:TYPE TDEG");
+            instrument.Scpi(":BASE:STANdard1:FWIMax:SCENario SUI5");
+            Assert.Equal(400, (int)Math.Round(instrument.Settings.ChannelEmulators[0].Channels[3].Paths[1].Delay * 1e9));
         }
 
         [Fact]

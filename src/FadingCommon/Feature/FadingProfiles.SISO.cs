@@ -22,6 +22,9 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             public FadingType FadingType = FadingType.Rayleigh;
             public double FirstPathRicianK = double.NaN;    // [dB], NaN: the first path fades like the others
             public double FirstPathLOSAOA;                  // [deg]
+            public bool FirstPathStatic;                    // the first path is a direct one that does not fade
+            public RayleighGenerationMethod SpectralShape = RayleighGenerationMethod.Classical6dB;
+            public double[] DopplerFrequencies;             // [Hz] per path, signed; null: the channel's speed or Doppler frequency
 
             /// <param name="unit">Unit of the delays [s]</param>
             /// <param name="delays">Relative delays</param>
@@ -65,6 +68,8 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             public FadingSISOScenario Scenario;
             public FadingSISOLinkDirection? LinkDirection;  // null: the model does not depend on it
             public int[] Bands;                             // null: any band
+            public FadingSISOOFDMAntennaType? Antenna;
+            public FadingSISOOFDMCellCoverage? Coverage;
             public FadingSISODVBSFNEchoType? EchoType;
             public Func<double, FadingChannelSettings> Create;
         }
@@ -144,6 +149,18 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         private static readonly TapProfile s_WlanE = new TapProfile(Ns,
             new[] { 0.0, 10, 20, 40, 70, 100, 140, 190, 240, 320, 430, 560, 710, 880, 1070, 1280, 1510, 1760 },
             new[] { -4.9, -5.1, -5.2, -0.8, -1.3, -1.9, -0.3, -1.2, -2.1, 0.0, -1.9, -2.8, -5.4, -7.3, -10.6, -13.4, -17.4, -20.9 });
+
+        // IEEE 802.11p vehicular (C2C-CC) models: the first path static, the others half-bathtub at their signed Doppler frequencies
+        private static readonly TapProfile s_RuralLOS = new TapProfile(Ns, new[] { 0.0, 83, 183 }, new[] { 0.0, -14, -17 })
+            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 492, -295 } };
+        private static readonly TapProfile s_UrbanApproachingLOS = new TapProfile(Ns, new[] { 0.0, 117, 183, 333 }, new[] { 0.0, -8, -10, -15 })
+            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 236, -157, 492 } };
+        private static readonly TapProfile s_CrossingNLOS = new TapProfile(Ns, new[] { 0.0, 267, 400, 533 }, new[] { 0.0, -3, -5, -10 })
+            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 295, -98, 591 } };
+        private static readonly TapProfile s_HighwayLOS = new TapProfile(Ns, new[] { 0.0, 100, 167, 500 }, new[] { 0.0, -10, -15, -20 })
+            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 689, -492, 886 } };
+        private static readonly TapProfile s_HighwayNLOS = new TapProfile(Ns, new[] { 0.0, 200, 433, 700 }, new[] { 0.0, -2, -5, -7 })
+            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 689, -492, 886 } };
 
         // HSPA bands grouped as FadingProfiles.GetModel groups them, and the speeds that TS 25.101 Annex B gives
         // each group for the 3, 30, 50, 120 and 250 km/h of bands I to IV
@@ -311,6 +328,41 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 table[sfn.Model].EchoType = sfn.Echo;
             }
 
+            // IEEE 802.11p, the Doppler frequencies given in Hz
+            var v2x = FadingSISOTechnology.IEEE80211P;
+            add(FadingSISOModel.IEEE80211PRuralLOS, v2x, FadingSISOScenario.RuralLOS, null, null, f => CreateMultipathChannel(s_RuralLOS, f, null, null));
+            add(FadingSISOModel.IEEE80211PUrbanApproachingLOS, v2x, FadingSISOScenario.UrbanApproachingLOS, null, null, f => CreateMultipathChannel(s_UrbanApproachingLOS, f, null, null));
+            add(FadingSISOModel.IEEE80211PCorssingNLOS, v2x, FadingSISOScenario.CorssingNLOS, null, null, f => CreateMultipathChannel(s_CrossingNLOS, f, null, null));
+            add(FadingSISOModel.IEEE80211PHighwayLOS, v2x, FadingSISOScenario.HighwayLOS, null, null, f => CreateMultipathChannel(s_HighwayLOS, f, null, null));
+            add(FadingSISOModel.IEEE80211PHighwayNLOS, v2x, FadingSISOScenario.HighwayNLOS, null, null, f => CreateMultipathChannel(s_HighwayNLOS, f, null, null));
+
+            return table;
+        }
+
+        private static readonly Dictionary<FadingMIMOModel, SISOProfile> s_MIMOProfiles = CreateMIMOProfiles();
+
+        /// <summary>
+        /// The profiles of the emulator models that have no SISO model of the same name: the Fixed WiMAX SUI models at the
+        /// omnidirectional antenna and 90 % cell coverage (IEEE 802.16.3c-01/29r4), three taps with a rounded spectrum at
+        /// their Doppler frequencies [Hz], the first one Rician where the table gives it a K factor (linear).
+        /// </summary>
+        private static Dictionary<FadingMIMOModel, SISOProfile> CreateMIMOProfiles()
+        {
+            var table = new Dictionary<FadingMIMOModel, SISOProfile>();
+            Action<FadingMIMOModel, FadingSISOScenario, double[], double[], double, double[]> addSUI = (model, scenario, delays, powers, ricianK, dopplerFrequencies) =>
+            {
+                var taps = new TapProfile(Us, delays, powers) { SpectralShape = RayleighGenerationMethod.Rounded, DopplerFrequencies = dopplerFrequencies };
+                if (ricianK > 0)
+                    taps.FirstPathRicianK = 10 * Math.Log10(ricianK);
+                table[model] = new SISOProfile { Technology = FadingSISOTechnology.OFDM, Scenario = scenario, Antenna = FadingSISOOFDMAntennaType.Omni,
+                    Coverage = FadingSISOOFDMCellCoverage.Ninety, Create = f => CreateMultipathChannel(taps, f, null, null) };
+            };
+            addSUI(FadingMIMOModel.OFDMSUIOneOmniNinety, FadingSISOScenario.SUI1, new[] { 0.0, 0.4, 0.9 }, new[] { 0.0, -15, -20 }, 4, new[] { 0.4, 0.3, 0.5 });
+            addSUI(FadingMIMOModel.OFDMSUITwoOmniNinety, FadingSISOScenario.SUI2, new[] { 0.0, 0.4, 1.1 }, new[] { 0.0, -12, -15 }, 2, new[] { 0.2, 0.15, 0.25 });
+            addSUI(FadingMIMOModel.OFDMSUIThreeOmniNinety, FadingSISOScenario.SUI3, new[] { 0.0, 0.4, 0.9 }, new[] { 0.0, -5, -10 }, 1, new[] { 0.4, 0.3, 0.5 });
+            addSUI(FadingMIMOModel.OFDMSUIFourOmniNinety, FadingSISOScenario.SUI4, new[] { 0.0, 1.5, 4 }, new[] { 0.0, -4, -8 }, 0, new[] { 0.2, 0.15, 0.25 });
+            addSUI(FadingMIMOModel.OFDMSUIFiveOmniNinety, FadingSISOScenario.SUI5, new[] { 0.0, 4, 10 }, new[] { 0.0, -5, -10 }, 0, new[] { 2, 1.5, 2.5 });
+            addSUI(FadingMIMOModel.OFDMSUISixOmniNinety, FadingSISOScenario.SUI6, new[] { 0.0, 14, 20 }, new[] { 0.0, -10, -14 }, 0, new[] { 0.4, 0.3, 0.5 });
             return table;
         }
 
@@ -325,7 +377,8 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         }
 
         /// <summary>
-        /// A channel of the profile's paths, all at one vehicle speed [km/h] or (when the speed is null) one Doppler frequency [Hz].
+        /// A channel of the profile's paths, all at one vehicle speed [km/h] or (when the speed is null) one Doppler frequency [Hz],
+        /// or each at the profile's own Doppler frequency.
         /// </summary>
         private static FadingChannelSettings CreateMultipathChannel(TapProfile taps, double carrierFrequency, ListOrSingle<double> vehicleSpeed, ListOrSingle<double> dopplerFrequency)
         {
@@ -343,10 +396,14 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 ricianK[0] = taps.FirstPathRicianK;
                 losaoa[0] = taps.FirstPathLOSAOA;
             }
+            if (taps.FirstPathStatic)
+                fadingTypes[0] = FadingType.Static;
+            if (taps.DopplerFrequencies != null)
+                dopplerFrequency = taps.DopplerFrequencies;
 
             return CreateChannel(numPaths, carrierFrequency,
                 fadingTypes,
-                RayleighGenerationMethod.Classical6dB,
+                taps.SpectralShape,
                 taps.Delays,
                 taps.Losses,
                 vehicleSpeed,
@@ -427,13 +484,21 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             if (!s_SISOProfiles.TryGetValue(model, out profile))
                 return null;
 
-            FadingChannelSettings channel = profile.Create(carrierFrequency);
+            FadingChannelSettings channel = CreateChannel(profile, carrierFrequency, ref band, ref link, ref antenna, ref coverage, ref scenario, ref technology, ref echo);
             channel.SISOModel = model;
+            return channel;
+        }
+
+        private static FadingChannelSettings CreateChannel(SISOProfile profile, double carrierFrequency, ref int band, ref FadingSISOLinkDirection link,
+            ref FadingSISOOFDMAntennaType antenna, ref FadingSISOOFDMCellCoverage coverage, ref FadingSISOScenario scenario,
+            ref FadingSISOTechnology technology, ref FadingSISODVBSFNEchoType echo)
+        {
+            FadingChannelSettings channel = profile.Create(carrierFrequency);
 
             SetSISOParameters(profile.Bands == null || Array.IndexOf(profile.Bands, band) >= 0 ? band : profile.Bands[0],
                               profile.LinkDirection ?? link,
-                              antenna,
-                              coverage,
+                              profile.Antenna ?? antenna,
+                              profile.Coverage ?? coverage,
                               profile.Scenario,
                               profile.Technology,
                               ref band, ref link, ref antenna, ref coverage, ref scenario, ref technology);
@@ -446,14 +511,15 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         /// Re-fills the channels and paths of an emulator from the standard profile of its channel model, keeping their
         /// correlation coefficients. The MIMO channel-model library fills the LTE, Mobile WiMAX and DVB models of a MIMO
         /// configuration itself (FadingDataTranslator.ApplyModel); the other models share their profiles with the SISO models
-        /// of the same name.
+        /// of the same name, or have their own (Fixed WiMAX; their channels then report the SISO model Default).
         /// </summary>
         public static void Populate(FadingChannelEmulatorSettings em)
         {
             FadingSISOModel model;
+            SISOProfile standard;
             if (em.PathConfigSource != PathConfigSource.Standard
                 || (em.IsConfigurationMIMO && (em.MIMOTechnology == FadingMIMOTechnology.LTE || em.MIMOTechnology == FadingMIMOTechnology.MobileWiMax || em.MIMOTechnology == FadingMIMOTechnology.DVB))
-                || !Enum.TryParse(em.ChannelModel.ToString(), out model))
+                || !(Enum.TryParse(em.ChannelModel.ToString(), out model) ? s_SISOProfiles.TryGetValue(model, out standard) : s_MIMOProfiles.TryGetValue(em.ChannelModel, out standard)))
                 return;
 
             foreach (FadingChannelSettings channel in em.Channels)
@@ -466,9 +532,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 FadingSISOTechnology technology = channel.Technology;
                 FadingSISODVBSFNEchoType echo = channel.EchoType;
 
-                FadingChannelSettings profile = CreateChannel(model, channel.CarrierFrequency, ref band, ref link, ref antenna, ref coverage, ref scenario, ref technology, ref echo);
-                if (profile == null)
-                    return;
+                FadingChannelSettings profile = CreateChannel(standard, channel.CarrierFrequency, ref band, ref link, ref antenna, ref coverage, ref scenario, ref technology, ref echo);
 
                 for (int i = 0; i < channel.Paths.Length && i < profile.Paths.Length; i++)
                 {
