@@ -151,16 +151,16 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             new[] { -4.9, -5.1, -5.2, -0.8, -1.3, -1.9, -0.3, -1.2, -2.1, 0.0, -1.9, -2.8, -5.4, -7.3, -10.6, -13.4, -17.4, -20.9 });
 
         // IEEE 802.11p vehicular (C2C-CC) models: the first path static, the others half-bathtub at their signed Doppler frequencies
-        private static readonly TapProfile s_RuralLOS = new TapProfile(Ns, new[] { 0.0, 83, 183 }, new[] { 0.0, -14, -17 })
-            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 492, -295 } };
-        private static readonly TapProfile s_UrbanApproachingLOS = new TapProfile(Ns, new[] { 0.0, 117, 183, 333 }, new[] { 0.0, -8, -10, -15 })
-            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 236, -157, 492 } };
-        private static readonly TapProfile s_CrossingNLOS = new TapProfile(Ns, new[] { 0.0, 267, 400, 533 }, new[] { 0.0, -3, -5, -10 })
-            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 295, -98, 591 } };
-        private static readonly TapProfile s_HighwayLOS = new TapProfile(Ns, new[] { 0.0, 100, 167, 500 }, new[] { 0.0, -10, -15, -20 })
-            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 689, -492, 886 } };
-        private static readonly TapProfile s_HighwayNLOS = new TapProfile(Ns, new[] { 0.0, 200, 433, 700 }, new[] { 0.0, -2, -5, -7 })
-            { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = new[] { 0.0, 689, -492, 886 } };
+        private static readonly TapProfile s_RuralLOS = Vehicular(new[] { 0.0, 83, 183 }, new[] { 0.0, -14, -17 }, new[] { 0.0, 492, -295 });
+        private static readonly TapProfile s_UrbanApproachingLOS = Vehicular(new[] { 0.0, 117, 183, 333 }, new[] { 0.0, -8, -10, -15 }, new[] { 0.0, 236, -157, 492 });
+        private static readonly TapProfile s_CrossingNLOS = Vehicular(new[] { 0.0, 267, 400, 533 }, new[] { 0.0, -3, -5, -10 }, new[] { 0.0, 295, -98, 591 });
+        private static readonly TapProfile s_HighwayLOS = Vehicular(new[] { 0.0, 100, 167, 500 }, new[] { 0.0, -10, -15, -20 }, new[] { 0.0, 689, -492, 886 });
+        private static readonly TapProfile s_HighwayNLOS = Vehicular(new[] { 0.0, 200, 433, 700 }, new[] { 0.0, -2, -5, -7 }, new[] { 0.0, 689, -492, 886 });
+
+        private static TapProfile Vehicular(double[] delays, double[] powers, double[] dopplerFrequencies)
+        {
+            return new TapProfile(Ns, delays, powers) { FirstPathStatic = true, SpectralShape = RayleighGenerationMethod.HalfBathtub, DopplerFrequencies = dopplerFrequencies };
+        }
 
         // HSPA bands grouped as FadingProfiles.GetModel groups them, and the speeds that TS 25.101 Annex B gives
         // each group for the 3, 30, 50, 120 and 250 km/h of bands I to IV
