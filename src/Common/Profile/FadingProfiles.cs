@@ -831,6 +831,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                                 case 0x4:
                                                 case 0x9:
                                                 case 0xa:
+                                                case 0x19:
                                                     return FadingMIMOModel.HSDPADualStreamOne;
                                                 case 0x5:
                                                 case 0x6:
