@@ -47,6 +47,12 @@ namespace Fading.Tests
             instrument.Scpi(":BASE:CHANnel1:PATH2:DELay 2e-6");
             Assert.Equal("0", instrument.Scpi(":BASE:CHANnel1:PATH2:DELay?"));
             Assert.Contains(instrument.Messages, m => m.Contains("Path is disabled."));
+
+            // a moving-propagation model locks the delay variation until a multipath model frees it again
+            instrument.Scpi(":BASE:CHANnel2:STANdard:CMODel WCDMAMSMP");
+            instrument.Scpi(":BASE:CHANnel2:STANdard:CMODel GETU6T1");
+            instrument.Scpi(":BASE:CHANnel2:PATH2:DELay:VARiation 1e-6");
+            Assert.Equal("1E-06", instrument.Scpi(":BASE:CHANnel2:PATH2:DELay:VARiation?"));
         }
     }
 }

@@ -207,7 +207,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 {
                     case global::Agilent.WelvoTix.Apps.Fading.Common.DelayType.Multipath:
                         this.Fading.Application.Events.OnNonMultipathEnabledChanged(true, absoluteFaderIndex);
-                        this.Fading.Application.Events.OnNonMultipathEnabledChanged(true, absoluteFaderIndex);
+                        this.Fading.Application.Events.OnNonMultipathMPEnabledChanged(true, absoluteFaderIndex);
                         this.Fading.Application.Events.OnPathIsMPEnabledChanged(true, absoluteFaderIndex, 1);
                         break;
 
