@@ -25,7 +25,6 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             : base(setting, disableGroupMember, indexes)
         {
             GroupProxy = proxy;
-            StringProxy = new StringDataElement(Setting.Default.ToString());
         }
 
         protected override DataElement GetProxy()
@@ -42,16 +41,20 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
             DataElement[] dataElements = d.ToArray();
 
+            StringProxy = new StringDataElement(Setting.Default.ToString());
+            d.Add(StringProxy);
+            DataElement[] stringDataElements = d.ToArray();
+
             if (!readOnly)
             {
                 CommandAction = new CommandUIAction(new DictionaryActionCallback(CommandMethod), null, dataElements);
-                StringCommandAction = new CommandUIAction(new DictionaryActionCallback(StringCommandMethod), null, dataElements);
+                StringCommandAction = new CommandUIAction(new DictionaryActionCallback(StringCommandMethod), null, stringDataElements);
             }
 
             if (!writeOnly)
             {
                 QueryAction = new QueryUIAction(new DictionaryActionCallback(QueryMethod), null, dataElements);
-                StringQueryAction = new QueryUIAction(new DictionaryActionCallback(StringQueryMethod), null, dataElements);
+                StringQueryAction = new QueryUIAction(new DictionaryActionCallback(StringQueryMethod), null, stringDataElements);
             }
         }
 
