@@ -443,6 +443,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware
 					{
 						if (fadingSettings.ShouldAbortApply)
 						{
+							if (fadingSettings.SystemIsRunning)
+							{
+								EndParameterUpdate();
+							}
 							return;
 						}
 						dft.ApplyRowToPathSettings(i, paths);
