@@ -101,12 +101,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                         {
                             Common.FadingPathSettings path = emulator.Channels[i].Paths[p];
                             double val = path.Delay - prevDelay + delay;  //remove prev echo delay and apply new echo delay
-                            if (val > Fading.Path.Loss.Maximum)
+                            if (val > Fading.Path.Delay.Maximum)
                             {
                                 FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture, "Delay for path {0} clipped to maximum from {1}", i + 1, val));
-                                val = Fading.Path.Loss.Maximum;
+                                val = Fading.Path.Delay.Maximum;
                             }
-                            double min = path.DelayType == FadingPathDelayType.Fixed ? 0 : Fading.Path.Loss.Minimum;
+                            double min = path.DelayType == FadingPathDelayType.Fixed ? 0 : Fading.Path.Delay.Minimum;
                             if (val < min)
                             {
                                 FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture, "Delay for path {0} clipped to minimum from {1}", i + 1, val));
