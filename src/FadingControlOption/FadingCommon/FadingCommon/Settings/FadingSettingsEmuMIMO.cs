@@ -381,7 +381,8 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 {
                     FadingChannelEmulatorSettings emulator = Fading.GetEmulator(emulatorIndex);
 
-                    if (emulator.AntennaConfiguration.NumberOfRxAntennas % 2 != 0 || emulator.AntennaConfiguration.NumberOfRxAntennas < 6)
+                    if (polarization != MultiprobePolarization.Single &&
+                        (emulator.AntennaConfiguration.NumberOfRxAntennas % 2 != 0 || emulator.AntennaConfiguration.NumberOfRxAntennas < 6))
                     {
                         FadingMessageManager.Error("Dual Polarization requires an even number of Probes (Rx) that is greater than or equal to 6.");
                         return;
