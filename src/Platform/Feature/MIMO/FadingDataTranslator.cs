@@ -1205,12 +1205,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 if (normalizePathLoss)
                 {
-                    var enabledPaths = settings.Paths.Where(path => path.Enabled);
+                    var enabledPaths = settings.Paths.Where(path => path.Enabled).ToList();
                     var pathLosses = enabledPaths.Select(path => path.Loss).ToList();
                     double maxPathLoss = pathLosses.Min();
                     for (int i = 0; i < pathLosses.Count; ++i)
                     {
-                        settings.Paths[i].Loss = Math.Min(pathLosses[i] - maxPathLoss, FadingSettingHelpers.PathLoss.Maximum);
+                        enabledPaths[i].Loss = Math.Min(pathLosses[i] - maxPathLoss, FadingSettingHelpers.PathLoss.Maximum);
                     }
                 }
 
