@@ -20,6 +20,7 @@ namespace Fading.Tests
             instrument.Scpi(":BASE:CHANnel2:PATH1:STATe ON");
             instrument.Scpi(":BASE:CHANnel2:PATH1:DELay 3e-6");
             instrument.Scpi(":BASE:SEED 0xABCDEF");
+            instrument.Scpi(":BASE:CHANnel3:STANdard:TECH IEEE80211P");
             var antenna = instrument.UiSupport.Couplings.AntennaRxAntenna;
             instrument.UiSupport.Indexes.AntennaIndex.Value = 2;
             antenna.StringCommandAction.Run(Instrument.Session, new Dictionary<DataElement, object> { { antenna.StringProxy, "15 (1.5, 0)" } });
@@ -28,12 +29,14 @@ namespace Fading.Tests
             instrument.Feature.Application.Save(saved, new BinaryFormatter());
             instrument.Scpi(":BASE:CHANnel2:PATH1:DELay 1e-6");
             instrument.Scpi(":BASE:RX:ANTenna2:XCOordinate 0");
+            instrument.Scpi(":BASE:CHANnel3:STANdard:TECH WLAN");
             saved.Position = 0;
             instrument.Feature.Application.Recall(saved, new BinaryFormatter());
 
             Assert.Equal("3E-06", instrument.Scpi(":BASE:CHANnel2:PATH1:DELay?"));
             Assert.Equal("1.5", instrument.Scpi(":BASE:RX:ANTenna2:XCOordinate?"));
             Assert.Equal("\"0x00000000000000000abcdef\"", instrument.Scpi(":BASE:SEED?"));
+            Assert.Equal("IEEE80211P", instrument.Scpi(":BASE:CHANnel3:STANdard:TECH?"));
 
             // a stream that holds no settings is refused
             Assert.ThrowsAny<Exception>(() => instrument.Feature.Application.Recall(new MemoryStream(new byte[] { 1, 2, 3 }), new BinaryFormatter()));
@@ -56,6 +59,7 @@ namespace Fading.Tests
                 Assert.Equal(channels[0].Paths.Select(p => p.Loss), channels[c].Paths.Select(p => p.Loss));
             }
             Assert.Equal(0, channels[2].Paths.Count(p => p.Enabled));
+            Assert.Equal("GSMEDGE", instrument.Scpi(":BASE:CHANnel4:STANdard:TECH?"));
         }
 
         [Fact]
