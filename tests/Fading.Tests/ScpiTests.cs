@@ -22,6 +22,11 @@ namespace Fading.Tests
             instrument.Scpi(":BASE:CHANnel1:VEHIspeed 108");
             Assert.Equal(100.069, double.Parse(instrument.Scpi(":BASE:CHANnel1:PATH1:DOPPler:FREQuency?")), 3);
 
+            // the user's log-normal choice outlasts a change between two fading types other than Suzuki
+            instrument.Scpi(":BASE:CHANnel1:PATH1:LNORmal ON");
+            instrument.Scpi(":BASE:CHANnel1:PATH1:FADType RIC");
+            Assert.Equal("1", instrument.Scpi(":BASE:CHANnel1:PATH1:LNORmal?"));
+
             instrument.Scpi(":BASE:RX:ANTenna2:XCOordinate 0.5");
             Assert.Equal("0.5", instrument.Scpi(":BASE:RX:ANTenna2:XCOordinate?"));
             instrument.Scpi(":BASE:SEED 0x1ABCDEF0123456789");

@@ -253,6 +253,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             public void FadingTypeChanged(FadingType type, int emulatorIndex, int faderIndex, int pathIndex)
             {
                 FadingPathSettings path = this.Fading.GetPath(emulatorIndex, faderIndex, pathIndex);
+                var previousType = path.FadingType;
                 path.FadingType = type;
                 if (type == Agilent.WelvoTix.Apps.Fading.Common.FadingType.Suzuki)
                 {
@@ -263,7 +264,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 }
                 else
                 {
-                    path.UseLogNormal = path.UseLogNormalBackup; //Restore previous setting of UseLogNormal
+                    if (previousType == Agilent.WelvoTix.Apps.Fading.Common.FadingType.Suzuki)
+                    {
+                        path.UseLogNormal = path.UseLogNormalBackup; //Restore previous setting of UseLogNormal
+                    }
 
                     this.Fading.Application.Events.OnSuzukiFadingEnabledChanged(true, emulatorIndex, faderIndex, pathIndex);
                 }
