@@ -528,6 +528,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware {
                         }
                     }
                     Trace.WriteLine(sb.ToString());
+                    alignmentSucceeded = false;
                     new WelvoTixMessage(HardwareCustomErrors.HardwareError, sb.ToString(),
                         MessageType.InternalMessage); 
                 }
