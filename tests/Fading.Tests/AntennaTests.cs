@@ -45,6 +45,7 @@ namespace Fading.Tests
             instrument.Scpi($":BASE:RX:ANTenna1:PATTern:FILE \"{malformed}\"");
             Assert.Contains(instrument.Messages, m => m.Contains("Couldn't open antenna pattern file " + malformed));
             Assert.Equal(Math.Pow(10, 3 / 20.0), real[0, 0], 6);
+            Assert.Equal($"\"{example}\"", instrument.Scpi(":BASE:RX:ANTenna1:PATTern:FILE?"));
         }
 
         [Fact]

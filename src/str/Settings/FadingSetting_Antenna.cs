@@ -27,7 +27,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             {
                 try
                 {
-                    ReadAntennaPatternFile(filename, rx, emulatorIndex, antennaIndex);
+                    if (!ReadAntennaPatternFile(filename, rx, emulatorIndex, antennaIndex))
+                    {
+                        return;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -45,7 +48,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 }
                 AntennaSetupValueChanged(emulatorIndex);
             }
-            public void ReadAntennaPatternFile(string filename, bool rx, int emulatorIndex, int antennaIndex)
+            public bool ReadAntennaPatternFile(string filename, bool rx, int emulatorIndex, int antennaIndex)
             {
                 var set = Fading.GetEmulator(emulatorIndex).AntennaConfiguration;
                 double elevation = rx ? set.RxSliceElevationAngle : set.TxSliceElevationAngle;
@@ -57,7 +60,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 catch
                 {
                     FadingMessageManager.Error(string.Format("Couldn't open antenna pattern file {0}.", filename));
-                    return;
+                    return false;
                 }
                 double[,] real = rx ?
                     set.RxPatternElementsReal[antennaIndex] :
@@ -74,7 +77,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                         real[i, j] = data[i, j].dReal;
                     }
                 }
-
+                return true;
             }
             #endregion
 
