@@ -21,34 +21,34 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
         {
             var technology = em.MIMOTechnology;
             var direction = em.LinkDirection;
-            var channelNumber = em.FrequencyBand;
+            var frequencyBand = em.FrequencyBand;
 
-            var wiMAXSize = em.MobileWiMaxSettings.Scenario;
-            var lteSize = em.LTESettings.Scenario;
+            var wiMAXScenario = em.MobileWiMaxSettings.Scenario;
+            var lteScenario = em.LTESettings.Scenario;
             var lteDoppler = em.LTESettings.LTEDopplerFrequency;
-            var dvbSize = em.DVBSettings.Scenario;
+            var dvbScenario = em.DVBSettings.Scenario;
             var dvbEcho = em.DVBSettings.EchoType;
-            var cdma2000Size = em.CDMA2000Settings.Scenario;
-            var wcdmaSize = em.WCDMASettings.Scenario;
-            var gsmEdgeSize = em.GSMEDGESettings.Scenario;
-            var cost259Size = em.COST259Settings.Scenario;
-            var evdoSize = em.EVDOSettings.Scenario;
-            var tdscdmaSize = em.TDSCDMASettings.Scenario;
-            var cdmaOneSize = em.CDMAoneSettings.Scenario;
-            var hspaSize = em.HSPASettings.Scenario;
-            var tetraSize = em.TETRASettings.Scenario;
-            var fixedWIMAXSize = em.FixedWiMaxSettings.Scenario;
+            var cdma2000Scenario = em.CDMA2000Settings.Scenario;
+            var wcdmaScenario = em.WCDMASettings.Scenario;
+            var gsmEdgeScenario = em.GSMEDGESettings.Scenario;
+            var cost259Scenario = em.COST259Settings.Scenario;
+            var evdoScenario = em.EVDOSettings.Scenario;
+            var tdscdmaScenario = em.TDSCDMASettings.Scenario;
+            var cdmaOneScenario = em.CDMAoneSettings.Scenario;
+            var hspaScenario = em.HSPASettings.Scenario;
+            var tetraScenario = em.TETRASettings.Scenario;
+            var fixedWIMAXScenario = em.FixedWiMaxSettings.Scenario;
             var fixedWIMAXAntennaType = em.FixedWiMaxSettings.AntennaType;
             var fixedWIMAXCellCoverage = em.FixedWiMaxSettings.CellCoverage;
-            var wirelessLANSize = em.WirelessLANSettings.Scenario;
-            var ltEASAoASpread = em.LTESettings.ASAoASpread;
-            var ltEASpeed = em.LTESettings.LTESpeed;
+            var wirelessLANScenario = em.WirelessLANSettings.Scenario;
+            var lteASAoASpread = em.LTESettings.ASAoASpread;
+            var lteSpeed = em.LTESettings.LTESpeed;
             var multiprobeState = em.LTESettings.MultiprobeState;
 
             switch (technology)
             {
                 case FadingMIMOTechnology.LTE:
-                    switch (lteSize)
+                    switch (lteScenario)
                     {
                         case LTEScenarios.HSTO:
                             return FadingMIMOModel.LTEHighSpeedTrainOpenSpace;
@@ -62,7 +62,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             return FadingMIMOModel.LTEMovingPropagationETU;
                     }
 
-                    switch (lteSize)
+                    switch (lteScenario)
                     {
                         case LTEScenarios.EPA:
                             switch (direction)
@@ -146,7 +146,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                             break;
                         case LTEScenarios.ModifiedSCMEMicro:
-                            switch (ltEASpeed)
+                            switch (lteSpeed)
                             {
                                 case LTESpeed.Low:
                                     if (multiprobeState) return FadingMIMOModel.LTEOTAModifiedSCMEMicroLowSpeedMultiprobe;
@@ -160,7 +160,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             if (multiprobeState) return FadingMIMOModel.LTEOTAWinnerIIMultiprobe;
                             return FadingMIMOModel.LTEOTAWinnerII;
                         case LTEScenarios.SCMEMacro:
-                            switch (ltEASpeed)
+                            switch (lteSpeed)
                             {
                                 case LTESpeed.Low:
                                     if (multiprobeState) return FadingMIMOModel.LTEOTASCMEMacroLowSpeedMultiprobe;
@@ -171,7 +171,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                             break;
                         case LTEScenarios.SCMEMicro:
-                            switch (ltEASpeed)
+                            switch (lteSpeed)
                             {
                                 case LTESpeed.Low:
                                     if (multiprobeState) return FadingMIMOModel.LTEOTASCMEMicroLowSpeedMultiprobe;
@@ -182,7 +182,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                             break;
                         case LTEScenarios.SingleClusterEPA:
-                            switch (ltEASpeed)
+                            switch (lteSpeed)
                             {
                                 case LTESpeed.Low:
                                     if (multiprobeState) return FadingMIMOModel.LTEOTASingleClusterEPALowSpeedMultiprobe;
@@ -193,10 +193,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                             break;
                         case LTEScenarios.SingleClusterSCME:
-                            switch (ltEASpeed)
+                            switch (lteSpeed)
                             {
                                 case LTESpeed.Low:
-                                    switch (ltEASAoASpread)
+                                    switch (lteASAoASpread)
                                     {
                                         case LTEASAoASpread.Narrow:
                                             if (multiprobeState) return FadingMIMOModel.LTEOTASingleClusterSCMELowSpeedNarrowMultiprobe;
@@ -207,7 +207,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                     }
                                     break;
                                 case LTESpeed.Middle:
-                                    switch (ltEASAoASpread)
+                                    switch (lteASAoASpread)
                                     {
                                         case LTEASAoASpread.Narrow:
                                             if (multiprobeState) return FadingMIMOModel.LTEOTASingleClusterMiddleSpeedNarrowMultiprobe;
@@ -220,7 +220,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                             break;
                         case LTEScenarios.TwoDUniform:
-                            switch (ltEASpeed)
+                            switch (lteSpeed)
                             {
                                 case LTESpeed.Low:
                                     if (multiprobeState) return FadingMIMOModel.LTEOTA2DUniformLowSpeedMultiprobe;
@@ -236,7 +236,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     switch (direction)
                     {
                         case FadingMIMOLinkDirection.BaseStation:
-                            switch (wiMAXSize)
+                            switch (wiMAXScenario)
                             {
                                 case MobileWiMaxScenarios.ITUPedestrianB:
                                     return FadingMIMOModel.MobileWiMaxBaseStationPB;
@@ -247,7 +247,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                             break;
                         case FadingMIMOLinkDirection.MobileStation:
-                            switch (wiMAXSize)
+                            switch (wiMAXScenario)
                             {
                                 case MobileWiMaxScenarios.ITUPedestrianB:
                                     return FadingMIMOModel.MobileWiMaxMobileStationPB;
@@ -260,7 +260,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     }
                     break;
                 case FadingMIMOTechnology.DVB:
-                    switch (dvbSize)
+                    switch (dvbScenario)
                     {
                         case DVBScenario.DVBHMobileSFN:
                             switch (dvbEcho)
@@ -287,7 +287,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     switch (direction)
                     {
                         case FadingMIMOLinkDirection.BaseStation:
-                            switch (cdma2000Size)
+                            switch (cdma2000Scenario)
                             {
                                 case CDMA2000Scenario.Case1:
                                     return FadingMIMOModel.CDMA2000BaseStationCaseOne;
@@ -300,12 +300,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             }
                             break;
                         case FadingMIMOLinkDirection.MobileStation:
-                            switch (cdma2000Size)
+                            switch (cdma2000Scenario)
                             {
                                 case CDMA2000Scenario.Case1:
                                     return FadingMIMOModel.CDMA2000MobileStationCaseOne;
                                 case CDMA2000Scenario.Case2:
-                                    switch (channelNumber)
+                                    switch (frequencyBand)
                                     {
                                         case 0x1:
                                         case 0x4:
@@ -330,7 +330,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.WCDMA:
-                    switch (wcdmaSize)
+                    switch (wcdmaScenario)
                     {
                         case WCDMAScenario.HSTLC:
                             return FadingMIMOModel.WCDMAHighSpeedTrainLeakyCable;
@@ -342,7 +342,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                             switch (direction)
                             {
                                 case FadingMIMOLinkDirection.BaseStation:
-                                    switch (wcdmaSize)
+                                    switch (wcdmaScenario)
                                     {
                                         case WCDMAScenario.Case1:
                                             return FadingMIMOModel.WCDMABaseStationCaseOne;
@@ -359,7 +359,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                     }
                                     break;
                                 case FadingMIMOLinkDirection.MobileStation:
-                                    switch (wcdmaSize)
+                                    switch (wcdmaScenario)
                                     {
                                         case WCDMAScenario.Case1:
                                             return FadingMIMOModel.WCDMAMobileStationCaseOne;
@@ -385,7 +385,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.GSMEDGE:
-                    switch (gsmEdgeSize)
+                    switch (gsmEdgeScenario)
                     {
                         case GSMEDGEScenario.RAx1:
                             return FadingMIMOModel.GSMEDGERAxOne;
@@ -414,7 +414,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     }
                     break;
                 case FadingMIMOTechnology.COST259:
-                    switch (cost259Size)
+                    switch (cost259Scenario)
                     {
                         case COST259Scenario.TUx20Tap:
                             return FadingMIMOModel.COST259TUxTwentyT;
@@ -426,10 +426,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.xEVDO:
-                    switch (evdoSize)
+                    switch (evdoScenario)
                     {
                         case EVDOScenario.Config1:
-                            switch (channelNumber)
+                            switch (frequencyBand)
                             {
                                 case 5:
                                 case 11:
@@ -438,7 +438,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                     return FadingMIMOModel.OnexEVDOConfigOneOne;
                             }
                         case EVDOScenario.Config2:
-                            switch (channelNumber)
+                            switch (frequencyBand)
                             {
                                 case 5:
                                 case 11:
@@ -447,7 +447,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                     return FadingMIMOModel.OnexEVDOConfigTwoOne;
                             }
                         case EVDOScenario.Config3:
-                            switch (channelNumber)
+                            switch (frequencyBand)
                             {
                                 case 5:
                                 case 11:
@@ -456,7 +456,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                     return FadingMIMOModel.OnexEVDOConfigThreeOne;
                             }
                         case EVDOScenario.Config4:
-                            switch (channelNumber)
+                            switch (frequencyBand)
                             {
                                 case 5:
                                 case 11:
@@ -470,7 +470,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.TDSCDMA:
-                    switch (tdscdmaSize)
+                    switch (tdscdmaScenario)
                     {
                         case TDSCDMAScenario.Case1:
                             return FadingMIMOModel.TDSCDMACaseOne;
@@ -482,12 +482,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.cdmaOne:
-                    switch (cdmaOneSize)
+                    switch (cdmaOneScenario)
                     {
                         case CDMAoneScenario.Case1:
                             return FadingMIMOModel.cdmaOneCaseOne;
                         case CDMAoneScenario.Case2:
-                            switch (channelNumber)
+                            switch (frequencyBand)
                             {
                                 case 0:
                                     return FadingMIMOModel.cdmaOneCaseTwoZero;
@@ -505,7 +505,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.HSPA:
-                    switch (hspaSize)
+                    switch (hspaScenario)
                     {
                         case HSPAScenario.HSTLC:
                             return FadingMIMOModel.HSPAHighSpeedTrainLeakyCable;
@@ -514,36 +514,36 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                         case HSPAScenario.HSTT:
                             return FadingMIMOModel.HSPAHighSpeedTrainTunnel;
                         default:
-                            var availableChannelNumbers = new List<int>();
-                            availableChannelNumbers.Add(0x1);
-                            availableChannelNumbers.Add(0x2);
-                            availableChannelNumbers.Add(0x3);
-                            availableChannelNumbers.Add(0x4);
-                            availableChannelNumbers.Add(0x9);
-                            availableChannelNumbers.Add(0xa);
-                            availableChannelNumbers.Add(0x19);
-                            availableChannelNumbers.Add(0x5);
-                            availableChannelNumbers.Add(0x6);
-                            availableChannelNumbers.Add(0x8);
-                            availableChannelNumbers.Add(0x13);
-                            availableChannelNumbers.Add(20);
-                            availableChannelNumbers.Add(0x7);
-                            availableChannelNumbers.Add(0xb);
-                            availableChannelNumbers.Add(0x15);
-                            availableChannelNumbers.Add(0xc);
-                            availableChannelNumbers.Add(0xd);
-                            availableChannelNumbers.Add(0xe);
-                            if (!availableChannelNumbers.Contains(channelNumber))
+                            var availableFrequencyBands = new List<int>();
+                            availableFrequencyBands.Add(0x1);
+                            availableFrequencyBands.Add(0x2);
+                            availableFrequencyBands.Add(0x3);
+                            availableFrequencyBands.Add(0x4);
+                            availableFrequencyBands.Add(0x9);
+                            availableFrequencyBands.Add(0xa);
+                            availableFrequencyBands.Add(0x19);
+                            availableFrequencyBands.Add(0x5);
+                            availableFrequencyBands.Add(0x6);
+                            availableFrequencyBands.Add(0x8);
+                            availableFrequencyBands.Add(0x13);
+                            availableFrequencyBands.Add(20);
+                            availableFrequencyBands.Add(0x7);
+                            availableFrequencyBands.Add(0xb);
+                            availableFrequencyBands.Add(0x15);
+                            availableFrequencyBands.Add(0xc);
+                            availableFrequencyBands.Add(0xd);
+                            availableFrequencyBands.Add(0xe);
+                            if (!availableFrequencyBands.Contains(frequencyBand))
                             {
-                                channelNumber = 0x1;
+                                frequencyBand = 0x1;
                             }
                             switch (direction)
                             {
                                 case FadingMIMOLinkDirection.BaseStation:
-                                    switch (hspaSize)
+                                    switch (hspaScenario)
                                     {
                                         case HSPAScenario.Case1:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -571,7 +571,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case2:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -599,7 +599,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case3:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -627,7 +627,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case4:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -655,7 +655,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case5:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -683,7 +683,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case6:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -711,7 +711,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case8:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -739,7 +739,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.ITUPedestrianA:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -767,7 +767,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.ITUPedestrianB:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -795,7 +795,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.ITUVehicularA:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -823,7 +823,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.DualStream:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -851,7 +851,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.SingleStream:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -883,10 +883,10 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                     }
                                     break;
                                 case FadingMIMOLinkDirection.MobileStation:
-                                    switch (hspaSize)
+                                    switch (hspaScenario)
                                     {
                                         case HSPAScenario.Case1:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -903,7 +903,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case2:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -920,7 +920,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case3:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -937,7 +937,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.Case4:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -954,7 +954,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.ITUPedestrianA:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -971,7 +971,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.ITUPedestrianB:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -988,7 +988,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                                             }
                                             break;
                                         case HSPAScenario.ITUVehicularA:
-                                            switch (channelNumber)
+                                            switch (frequencyBand)
                                             {
                                                 case 0x1:
                                                 case 0x2:
@@ -1012,7 +1012,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.TETRA:
-                    switch (tetraSize)
+                    switch (tetraScenario)
                     {
                         case TETRAScenario.Static:
                             return FadingMIMOModel.TETRAS;
@@ -1030,7 +1030,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.FixedWIMAX:
-                    switch (fixedWIMAXSize)
+                    switch (fixedWIMAXScenario)
                     {
                         case FixedWIMAXScenario.SUI1:
                             switch (fixedWIMAXAntennaType)
@@ -1182,7 +1182,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     break;
 
                 case FadingMIMOTechnology.WLAN:
-                    switch (wirelessLANSize)
+                    switch (wirelessLANScenario)
                     {
                         case WirelessLANScenario.ModelA:
                             return FadingMIMOModel.WirelessLANModelA;
