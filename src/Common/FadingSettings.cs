@@ -249,8 +249,8 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 var fader = Fading.GetFader(indices[0], indices[1]);
 
                 Complex result = new Complex(0, 0);
-                double nominatorRx = 0;
-                double nominatorTx = 0;
+                double denominatorRx = 0;
+                double denominatorTx = 0;
 
                 double X = (1 + Math.Pow(10, fader.Paths[0].XPR / 10));
                 double linearLossSum = fader.Paths.Sum(p => p.Enabled ? Math.Pow(10, -p.Loss / 10.0) : 0);
@@ -270,12 +270,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                         var contributionFactor = Math.Pow(10, -path.Loss / 10.0) / linearLossSum;
 
                         result += residualResult * contributionFactor;
-                        nominatorRx += imbalanceRx * contributionFactor;
-                        nominatorTx += residualImbalanceRx * contributionFactor;
+                        denominatorRx += imbalanceRx * contributionFactor;
+                        denominatorTx += residualImbalanceRx * contributionFactor;
                     }
                 }
 
-                Complex spatial = result / Math.Sqrt(nominatorRx * nominatorTx);
+                Complex spatial = result / Math.Sqrt(denominatorRx * denominatorTx);
 
                 spatial.dImag = Math.Round(spatial.dImag, 6);
                 spatial.dReal = Math.Round(spatial.dReal, 6);

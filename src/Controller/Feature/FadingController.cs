@@ -1803,13 +1803,13 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 byte[] bytes0 = BitConverter.GetBytes(seedL);
                 byte[] bytes1 = BitConverter.GetBytes(seedM);
                 byte[] bytes2 = BitConverter.GetBytes(seedH);
-                byte[] biggestLittleEndianArrayPonyAlive = new byte[12];
-                bytes0.CopyTo(biggestLittleEndianArrayPonyAlive, 0);
-                bytes1.CopyTo(biggestLittleEndianArrayPonyAlive, 4);
-                bytes2.CopyTo(biggestLittleEndianArrayPonyAlive, 8);
+                byte[] seedBytes = new byte[12];
+                bytes0.CopyTo(seedBytes, 0);
+                bytes1.CopyTo(seedBytes, 4);
+                bytes2.CopyTo(seedBytes, 8);
 
                 System.Security.Cryptography.SHA1 sha1 = new System.Security.Cryptography.SHA1Managed();
-                byte[] cryptoHashedSeedArray = sha1.ComputeHash(biggestLittleEndianArrayPonyAlive);
+                byte[] cryptoHashedSeedArray = sha1.ComputeHash(seedBytes);
                 uint cryptoHashedSeed = BitConverter.ToUInt32(cryptoHashedSeedArray, 0);
                 if (cryptoHashedSeed == 0)
                 {
