@@ -468,15 +468,15 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 UISupport.Couplings.FaderMimoAntennaGain);
             node = AddScpiNode(baseNodetmp + ":REFerence",
                 UISupport.Couplings.FaderMimoReferenceAntennaGain);
-            string baseNodetmp_2 = baseNodetmp + ":DIAGnostic";
-            node = AddScpiNode(baseNodetmp_2 + ":CURRent",
+            string antennaGainDiagnosticNodeName = baseNodetmp + ":DIAGnostic";
+            node = AddScpiNode(antennaGainDiagnosticNodeName + ":CURRent",
                 UISupport.Couplings.FaderDiagCurrentAntennaGain);
             node.CustomerVisible = false;
             node.Parent.CustomerVisible = false;
-            node = AddScpiNode(baseNodetmp_2 + ":MAXimum",
+            node = AddScpiNode(antennaGainDiagnosticNodeName + ":MAXimum",
                 UISupport.Couplings.FaderDiagMaximumAntennaGain);
             node.CustomerVisible = false;
-            node = AddScpiNode(baseNodetmp_2 + ":REFerence",
+            node = AddScpiNode(antennaGainDiagnosticNodeName + ":REFerence",
                 UISupport.Couplings.FaderDiagReferenceAntennaGain);
             node.CustomerVisible = false;
             baseNodetmp = baseNodeName
@@ -599,16 +599,16 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             node = AddScpiNode(baseNodetmp
                         + FadingScpiCommands.FrequencyOffset,
                 UISupport.Couplings.PathFrequencyOffset);
-            string baseNodetmp_nco = baseNodetmp + "NCOScill";
-            node = AddScpiNode(baseNodetmp_nco + ":AMPLitude",
+            string nlosOscillatorNodeName = baseNodetmp + "NCOScill";
+            node = AddScpiNode(nlosOscillatorNodeName + ":AMPLitude",
                 UISupport.Couplings.NlosComplexOscillatorAmplitude);
             node.Parent.NumericSuffix = nlosComplexOscillatorNumericSuffix1;
             node.Parent.CustomerVisible = false;
             node.CustomerVisible = false;
-            node = AddScpiNode(baseNodetmp_nco + ":FREQuency",
+            node = AddScpiNode(nlosOscillatorNodeName + ":FREQuency",
                 UISupport.Couplings.NlosComplexOscillatorFrequency);
             node.CustomerVisible = false;
-            node = AddScpiNode(baseNodetmp_nco + ":POFFset",
+            node = AddScpiNode(nlosOscillatorNodeName + ":POFFset",
                 UISupport.Couplings.NlosComplexOscillatorPhaseOffset);
             node.CustomerVisible = false;
             node = AddScpiNode(baseNodetmp + "SPATh:" + FadingScpiCommands.PathAoA,
@@ -618,19 +618,19 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 UISupport.Couplings.SubpathAoD);
             node = AddScpiNode(baseNodetmp + "SPATh:POWer",
                 UISupport.Couplings.SubpathPower);
-            string baseNodetmp2 = baseNodeName + FadingScpiCommands.Correlation
+            string correlationPathNodeName = baseNodeName + FadingScpiCommands.Correlation
                                         + FadingScpiCommands.Channel + FadingScpiCommands.Channel + FadingScpiCommands.Path;
-            string baseNodetmp3 = baseNodeName + FadingScpiCommands.Correlation
+            string correlationStringNodeName = baseNodeName + FadingScpiCommands.Correlation
                                         + FadingScpiCommands.Channel + FadingScpiCommands.Channel + FadingScpiCommands.PathNode;
-            node = AddScpiNode(baseNodetmp3,
+            node = AddScpiNode(correlationStringNodeName,
                 UISupport.Couplings.CorrelationString);
             node.NumericSuffix = pathNumericSuffix1;
             node.Parent.NumericSuffix = correlationNumericSuffix1;
             node.Parent.Parent.NumericSuffix = faderNumericSuffix1;
-            node = AddScpiNode(baseNodetmp2
+            node = AddScpiNode(correlationPathNodeName
                         + FadingScpiCommands.Real,
                 UISupport.Couplings.CorrelationReal);
-            node = AddScpiNode(baseNodetmp2
+            node = AddScpiNode(correlationPathNodeName
                         + FadingScpiCommands.Imaginary,
                 UISupport.Couplings.CorrelationImaginary);
             baseNodetmp = baseNodeName + FadingScpiCommands.Correlation
@@ -658,17 +658,17 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 UISupport.Couplings.TxCorrelationReal);
             node = AddScpiNode(baseNodetmp + ":" + FadingScpiCommands.Imaginary,
                 UISupport.Couplings.TxCorrelationImaginary);
-            string baseNodetmp4 = baseNodeName + FadingScpiCommands.Correlation
+            string spatialCorrelationNodeName = baseNodeName + FadingScpiCommands.Correlation
                                         + "SPATial:" + FadingScpiCommands.Channel + FadingScpiCommands.Channel;
-            string baseNodetmp5 = baseNodeName + FadingScpiCommands.Correlation
+            string spatialCorrelationStringNodeName = baseNodeName + FadingScpiCommands.Correlation
                                         + "SPATial:" + FadingScpiCommands.Channel + "FADer";
-            node = AddScpiNode(baseNodetmp5,
+            node = AddScpiNode(spatialCorrelationStringNodeName,
                 UISupport.Couplings.SpatialCorrelationString);
             ScpiNode spatialCorrelationNode = node;
-            node = AddScpiNode(baseNodetmp4
+            node = AddScpiNode(spatialCorrelationNodeName
                         + FadingScpiCommands.Real,
                 UISupport.Couplings.SpatialCorrelationReal);
-            node = AddScpiNode(baseNodetmp4
+            node = AddScpiNode(spatialCorrelationNodeName
                         + FadingScpiCommands.Imaginary,
                 UISupport.Couplings.SpatialCorrelationImaginary);
             spatialCorrelationNode.NumericSuffix = correlationNumericSuffix1;
