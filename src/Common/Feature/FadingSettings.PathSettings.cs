@@ -225,21 +225,21 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 int emulatorIndex, int faderIndex, int pathIndex)
             {
                 FadingPathSettings path = Fading.GetPath(emulatorIndex, faderIndex, pathIndex);
-                if ((path.DopplerFrequency + Math.Abs(frequencyOffset)) > 6400d)
+                if ((path.DopplerFrequency + Math.Abs(frequencyOffset)) > FadingConstantSettings.PathDopplerFrequencyMaximum)
                 {
-                    frequencyOffset = (6400d - path.DopplerFrequency) *
+                    frequencyOffset = (FadingConstantSettings.PathDopplerFrequencyMaximum - path.DopplerFrequency) *
                         Math.Sign(frequencyOffset);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture,
                         "Frequency offset clipped to {0}.  Doppler frequency + |frequency offset| must be less than or equal to {1}",
-                        frequencyOffset, 6400d));
+                        frequencyOffset, FadingConstantSettings.PathDopplerFrequencyMaximum));
                 }
-                else if ((path.DopplerFrequency - Math.Abs(frequencyOffset)) < -6400d)
+                else if ((path.DopplerFrequency - Math.Abs(frequencyOffset)) < FadingConstantSettings.PathDopplerFrequencyMinimum)
                 {
-                    frequencyOffset = (path.DopplerFrequency - -6400d) *
+                    frequencyOffset = (path.DopplerFrequency - FadingConstantSettings.PathDopplerFrequencyMinimum) *
                         Math.Sign(frequencyOffset);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture,
                         "Frequency offset clipped to {0}.  Doppler frequency + |frequency offset| must be more than or equal to {1}",
-                        frequencyOffset, -6400d));
+                        frequencyOffset, FadingConstantSettings.PathDopplerFrequencyMinimum));
                 }
 
                 path.FrequencyOffset = frequencyOffset;
@@ -326,21 +326,21 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 double carrierFrequency = fader.CarrierFrequency;
                 double dopplerFrequency = GetDopplerFrequency(vehicleSpeed, carrierFrequency);
-                if ((dopplerFrequency + Math.Abs(path.FrequencyOffset)) > 6400d)
+                if ((dopplerFrequency + Math.Abs(path.FrequencyOffset)) > FadingConstantSettings.PathDopplerFrequencyMaximum)
                 {
-                    dopplerFrequency = 6400d - Math.Abs(path.FrequencyOffset);
+                    dopplerFrequency = FadingConstantSettings.PathDopplerFrequencyMaximum - Math.Abs(path.FrequencyOffset);
                     vehicleSpeed = GetVehicleSpeed(dopplerFrequency, carrierFrequency);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture,
                         "Vehicle speed clipped to {0}.  Doppler frequency + |frequency offset| must be less than or equal to {1}",
-                        vehicleSpeed, 6400d));
+                        vehicleSpeed, FadingConstantSettings.PathDopplerFrequencyMaximum));
                 }
-                else if ((dopplerFrequency - Math.Abs(path.FrequencyOffset)) < -6400d)
+                else if ((dopplerFrequency - Math.Abs(path.FrequencyOffset)) < FadingConstantSettings.PathDopplerFrequencyMinimum)
                 {
-                    dopplerFrequency = -6400d + Math.Abs(path.FrequencyOffset);
+                    dopplerFrequency = FadingConstantSettings.PathDopplerFrequencyMinimum + Math.Abs(path.FrequencyOffset);
                     vehicleSpeed = GetVehicleSpeed(dopplerFrequency, carrierFrequency);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture,
                         "Vehicle speed clipped to {0}.  Doppler frequency - |frequency offset| must be more than or equal to {1}",
-                        vehicleSpeed, -6400d));
+                        vehicleSpeed, FadingConstantSettings.PathDopplerFrequencyMinimum));
                 }
 
                 path.DopplerFrequency = dopplerFrequency;
@@ -370,21 +370,21 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 double carrierFrequency = fader.CarrierFrequency;
                 double vehicleSpeed = GetVehicleSpeed(dopplerFrequency, carrierFrequency);
-                if ((dopplerFrequency + Math.Abs(path.FrequencyOffset)) > 6400d)
+                if ((dopplerFrequency + Math.Abs(path.FrequencyOffset)) > FadingConstantSettings.PathDopplerFrequencyMaximum)
                 {
-                    dopplerFrequency = 6400d - Math.Abs(path.FrequencyOffset);
+                    dopplerFrequency = FadingConstantSettings.PathDopplerFrequencyMaximum - Math.Abs(path.FrequencyOffset);
                     vehicleSpeed = GetVehicleSpeed(dopplerFrequency, carrierFrequency);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture,
                         "Doppler frequency clipped to {0}.  Doppler frequency + |frequency offset| must be less than or equal to {1}",
-                        dopplerFrequency, 6400d));
+                        dopplerFrequency, FadingConstantSettings.PathDopplerFrequencyMaximum));
                 }
-                else if ((dopplerFrequency - Math.Abs(path.FrequencyOffset)) < -6400d)
+                else if ((dopplerFrequency - Math.Abs(path.FrequencyOffset)) < FadingConstantSettings.PathDopplerFrequencyMinimum)
                 {
-                    dopplerFrequency = -6400d + Math.Abs(path.FrequencyOffset);
+                    dopplerFrequency = FadingConstantSettings.PathDopplerFrequencyMinimum + Math.Abs(path.FrequencyOffset);
                     vehicleSpeed = GetVehicleSpeed(dopplerFrequency, carrierFrequency);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture,
                         "Vehicle speed clipped to {0}.  Doppler frequency - |frequency offset| must be more than or equal to {1}",
-                        vehicleSpeed, -6400d));
+                        vehicleSpeed, FadingConstantSettings.PathDopplerFrequencyMinimum));
                 }
 
                 path.DopplerFrequency = dopplerFrequency;

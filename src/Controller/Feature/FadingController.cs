@@ -395,9 +395,9 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     if (valueTokens.Length > 0)
                     {
                         dynamicFadingStateCounter++;
-                        if (dynamicFadingStateCounter > 5000)
+                        if (dynamicFadingStateCounter > FadingConstantSettings.DynamicFadingMaximumNumberOfStates)
                         {
-                            throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, "Invalid dynamic fading file.  Number of dynamic fading states for fader {0} exceeds maximum of {1}.", fadingChannelIndex + 1, 5000));
+                            throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, "Invalid dynamic fading file.  Number of dynamic fading states for fader {0} exceeds maximum of {1}.", fadingChannelIndex + 1, FadingConstantSettings.DynamicFadingMaximumNumberOfStates));
                         }
                         if ((valueTokens.Length - 1) != (parametersOrder.Count * pathsPerChannel))
                         {

@@ -325,7 +325,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         private static void CalculateDopplerFrequencies(double[] speeds, double[] dopplerFrequencies, double carrierFrequency)
         {
             int length = speeds.Length;
-            double frequencyFactor = carrierFrequency / 299792458.0;
+            double frequencyFactor = carrierFrequency / FadingConstantSettings.SpeedOfLight;
             for (int i = 0; i < length; i++)
             {
                 dopplerFrequencies[i] = speeds[i] * frequencyFactor;

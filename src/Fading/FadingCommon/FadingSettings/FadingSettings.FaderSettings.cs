@@ -26,20 +26,20 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                         // If carrier frequency is 0, we can't calculate the vehicle speed that will provide the desired Doppler shift.
                         if (carrierFrequency != 0)
-                            path.VehicleSpeed = doppler * 2.99792458e8 * 3.6 / carrierFrequency;
+                            path.VehicleSpeed = doppler * FadingConstantSettings.SpeedOfLight * 3.6 / carrierFrequency;
                     }
                     else
                     {
                         double speed = path.VehicleSpeed;
                         double doppler = PathSettings.GetDopplerFrequency(speed, carrierFrequency);
-                        if (doppler + Math.Abs(path.FrequencyOffset) > 6400d)
+                        if (doppler + Math.Abs(path.FrequencyOffset) > FadingConstantSettings.PathDopplerFrequencyMaximum)
                         {
-                            doppler = 6400d - Math.Abs(path.FrequencyOffset);
+                            doppler = FadingConstantSettings.PathDopplerFrequencyMaximum - Math.Abs(path.FrequencyOffset);
                             path.VehicleSpeed = PathSettings.GetVehicleSpeed(doppler, carrierFrequency);
                         }
-                        else if (doppler - Math.Abs(path.FrequencyOffset) < -6400d)
+                        else if (doppler - Math.Abs(path.FrequencyOffset) < FadingConstantSettings.PathDopplerFrequencyMinimum)
                         {
-                            doppler = -6400d + Math.Abs(path.FrequencyOffset);
+                            doppler = FadingConstantSettings.PathDopplerFrequencyMinimum + Math.Abs(path.FrequencyOffset);
                             path.VehicleSpeed = PathSettings.GetVehicleSpeed(doppler, carrierFrequency);
                         }
                         path.DopplerFrequency = doppler;
@@ -79,12 +79,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     frequencyOffset = Math.Max(frequencyOffset, Math.Abs(path.FrequencyOffset));
                 }
 
-                if (dopplerFrequency + frequencyOffset > 6400d)
+                if (dopplerFrequency + frequencyOffset > FadingConstantSettings.PathDopplerFrequencyMaximum)
                 {
-                    dopplerFrequency = 6400d - frequencyOffset;
+                    dopplerFrequency = FadingConstantSettings.PathDopplerFrequencyMaximum - frequencyOffset;
                     vehicleSpeed = PathSettings.GetVehicleSpeed(dopplerFrequency, carrierFrequency);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture, "Doppler frequency clipped to {0}.  Doppler frequency + |frequency offset| must be less than or equal to {1}",
-                        dopplerFrequency, 6400d));
+                        dopplerFrequency, FadingConstantSettings.PathDopplerFrequencyMaximum));
                 }
 
                 foreach (FadingPathSettings path in fader.Paths)
@@ -107,12 +107,12 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     frequencyOffset = Math.Max(frequencyOffset, Math.Abs(path.FrequencyOffset));
                 }
 
-                if (dopplerFrequency + frequencyOffset > 6400d)
+                if (dopplerFrequency + frequencyOffset > FadingConstantSettings.PathDopplerFrequencyMaximum)
                 {
-                    dopplerFrequency = 6400d - frequencyOffset;
+                    dopplerFrequency = FadingConstantSettings.PathDopplerFrequencyMaximum - frequencyOffset;
                     vehicleSpeed = PathSettings.GetVehicleSpeed(dopplerFrequency, carrierFrequency);
                     FadingMessageManager.Warning(String.Format(CultureInfo.CurrentCulture, "Vehicle speed clipped to {0}.  Doppler frequency + |frequency offset| must be less than or equal to {1}",
-                        vehicleSpeed, 6400d));
+                        vehicleSpeed, FadingConstantSettings.PathDopplerFrequencyMaximum));
                 }
 
                 foreach (FadingPathSettings path in fader.Paths)

@@ -137,7 +137,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     double[] vSpeed = new double[numPaths];
                     for (int i = 0; i < numPaths; i++)
                     {
-                        vSpeed[i] = dopplerFrequency[i] * 299792458 * 3.6 / frequency; // c / f.
+                        vSpeed[i] = dopplerFrequency[i] * FadingConstantSettings.SpeedOfLight * 3.6 / frequency; // c / f.
                     }
                     vehicleSpeed = new ListOrSingle<double>(vSpeed);
                 }
