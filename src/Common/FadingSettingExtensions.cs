@@ -45,8 +45,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             // Register query handler
             setting.Query += (o, e) =>
             {
-                var value = query(e.Indexes.ToArray());
-                e.Value = value;
+                e.Value = query(e.Indexes.ToArray());
             };
         }
 
@@ -68,8 +67,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             // Register query handler
             setting.Query += (o, e) =>
                 {
-                    var value = query(e.Indexes.ToArray()[0]);
-                    e.Value = value;
+                    e.Value = query(e.Indexes.ToArray()[0]);
                 };
         }
 
@@ -91,8 +89,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             // Register query handler
             setting.Query += (o, e) =>
             {
-                var value = query(e.Indexes.ToArray()[0], e.Indexes.ToArray()[1]);
-                e.Value = value;
+                e.Value = query(e.Indexes.ToArray()[0], e.Indexes.ToArray()[1]);
             };
         }
 
@@ -114,8 +111,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             // Register query handler
             setting.Query += (o, e) =>
             {
-                var value = query(e.Indexes.ToArray()[0], e.Indexes.ToArray()[1], e.Indexes.ToArray()[2]);
-                e.Value = value;
+                e.Value = query(e.Indexes.ToArray()[0], e.Indexes.ToArray()[1], e.Indexes.ToArray()[2]);
             };
         }
         #endregion

@@ -85,8 +85,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
 		/// <returns> A calculated hash code for the object.</returns>
 		public override int GetHashCode()
 		{
-			var vec = Polarization;
-			return vec.GetHashCode() ^ XCoordinate.GetHashCode() ^ YCoordinate.GetHashCode();
+			return Polarization.GetHashCode() ^ XCoordinate.GetHashCode() ^ YCoordinate.GetHashCode();
 		}
 
 		/// <summary>

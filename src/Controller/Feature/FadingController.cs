@@ -132,7 +132,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     counter = 0;
                     foreach (FadingDeviceId fci in deviceIndexGrouping.Devices)
                     {
-                        s_channelGains[(FadingDeviceId)fci] = gains[counter];
+                        s_channelGains[fci] = gains[counter];
 
                         var emulatorIndex = settings.GetEmulatorIndex(deviceIndexGrouping.Key + offset + counter);
                         var relativeChannelIndex = settings.GetRelativeChannelIndex(deviceIndexGrouping.Key + offset + counter);

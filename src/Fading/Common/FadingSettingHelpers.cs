@@ -319,7 +319,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for maximum Doppler frequency.
         /// </summary>
-        public static readonly FrequencyWelvoTixSettingHelper FaderMaximumDopplerFrequency = new FrequencyWelvoTixSettingHelper(134 * 10, (double)0, 128 * 50, (double)0.001, 3);
+        public static readonly FrequencyWelvoTixSettingHelper FaderMaximumDopplerFrequency = new FrequencyWelvoTixSettingHelper(134 * 10, 0, 128 * 50, 0.001, 3);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for train speed.
@@ -484,7 +484,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for delay variation.
         /// </summary>
-        public static readonly SecondsWelvoTixSettingHelper PathDelayVariation = new SecondsWelvoTixSettingHelper(5E-6, (double)0, 1E-5, 1E-6, 6);
+        public static readonly SecondsWelvoTixSettingHelper PathDelayVariation = new SecondsWelvoTixSettingHelper(5E-6, 0, 1E-5, 1E-6, 6);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for delay variation period.
@@ -499,7 +499,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         /// <summary>
         /// Contains the default setting for Doppler frequency.
         /// </summary>
-        public static readonly FrequencyWelvoTixSettingHelper PathDopplerFrequency = new FrequencyWelvoTixSettingHelper((double)0, (double)-6400, (double)6400, 0.001, 3);
+        public static readonly FrequencyWelvoTixSettingHelper PathDopplerFrequency = new FrequencyWelvoTixSettingHelper(0, -6400, 6400, 0.001, 3);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for enabled/disabled.
@@ -569,7 +569,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for path maximum delay.
         /// </summary>
-        public static readonly SecondsWelvoTixSettingHelper PathMaximumDelay = new SecondsWelvoTixSettingHelper((double)0, (double)-0.0001, (double)0.002, (double)1e-9, 9);
+        public static readonly SecondsWelvoTixSettingHelper PathMaximumDelay = new SecondsWelvoTixSettingHelper(0, -0.0001, 0.002, 1e-9, 9);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for path minimum delay.
@@ -579,7 +579,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for rate of oscillation.
         /// </summary>
-        public static readonly AngularVelocityWelvoTixSettingHelper PathRateOfOscillation = new AngularVelocityWelvoTixSettingHelper(0.04, (double)0, (double)50, (double)0.001, 3);
+        public static readonly AngularVelocityWelvoTixSettingHelper PathRateOfOscillation = new AngularVelocityWelvoTixSettingHelper(0.04, 0, 50, 0.001, 3);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for delay type.
@@ -594,47 +594,47 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for path delay backup.
         /// </summary>
-        public static readonly SecondsWelvoTixSettingHelper PathDelayBackup = new SecondsWelvoTixSettingHelper((double)0, (double)0, (double)0.002, (double)1e-10, 10);
+        public static readonly SecondsWelvoTixSettingHelper PathDelayBackup = new SecondsWelvoTixSettingHelper(0, 0, 0.002, 1e-10, 10);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for path standard deviation of gaussian delay.
         /// </summary>
-        public static readonly DoubleWelvoTixSettingHelper PathStandardDeviationOfGaussian = new DoubleWelvoTixSettingHelper((double)0.1, (double)0.05, (double)0.2, (double)0.01, 2);
+        public static readonly DoubleWelvoTixSettingHelper PathStandardDeviationOfGaussian = new DoubleWelvoTixSettingHelper(0.1, 0.05, 0.2, 0.01, 2);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for path frequency offset.
         /// </summary>
-        public static readonly FrequencyWelvoTixSettingHelper PathFrequencyOffset = new FrequencyWelvoTixSettingHelper((double)0, (double)-6400, (double)6400, (double)0.01, 2);
+        public static readonly FrequencyWelvoTixSettingHelper PathFrequencyOffset = new FrequencyWelvoTixSettingHelper(0, -6400, 6400, 0.01, 2);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for cross polarization power ratio.
         /// </summary>
-        public static readonly DbmWelvoTixSettingHelper PathXPR = new DbmWelvoTixSettingHelper((double)-8, (double)-30, (double)0, (double)0.01, 2);
+        public static readonly DbmWelvoTixSettingHelper PathXPR = new DbmWelvoTixSettingHelper(-8, -30, 0, 0.01, 2);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for the Los Component Angle of Arrival.
         /// </summary>
-        public static readonly AngleWelvoTixSettingHelper PathLosComponentAoA = new AngleWelvoTixSettingHelper((double)0, (double)0, (double)360, (double)0.01, 2);
+        public static readonly AngleWelvoTixSettingHelper PathLosComponentAoA = new AngleWelvoTixSettingHelper(0, 0, 360, 0.01, 2);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for the Los Component Angle of Departure
         /// </summary>
-        public static readonly AngleWelvoTixSettingHelper PathLosComponentAoD = new AngleWelvoTixSettingHelper((double)0, (double)0, (double)360, (double)0.01, 2);
+        public static readonly AngleWelvoTixSettingHelper PathLosComponentAoD = new AngleWelvoTixSettingHelper(0, 0, 360, 0.01, 2);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for the Nlos complex oscillator amplitude.
         /// </summary>
-        public static readonly DoubleWelvoTixSettingHelper NlosComplexOscillatorAmplitude = new DoubleWelvoTixSettingHelper((double)0, (double)0, (double)9.899999999999997E+37, (double)1E-6, 6);
+        public static readonly DoubleWelvoTixSettingHelper NlosComplexOscillatorAmplitude = new DoubleWelvoTixSettingHelper(0, 0, 9.899999999999997E+37, 1E-6, 6);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for the Nlos complex oscillator frequency.
         /// </summary>
-        public static readonly DoubleWelvoTixSettingHelper NlosComplexOscillatorFrequency = new DoubleWelvoTixSettingHelper((double)0, (double)-1, (double)1, (double)1E-7, 7);
+        public static readonly DoubleWelvoTixSettingHelper NlosComplexOscillatorFrequency = new DoubleWelvoTixSettingHelper(0, -1, 1, 1E-7, 7);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for the Nlos complex oscillator phase.
         /// </summary>
-        public static readonly DoubleWelvoTixSettingHelper NlosComplexOscillatorPhaseOffset = new DoubleWelvoTixSettingHelper((double)0, (double)-9.899999999999997E+37, (double)9.899999999999997E+37, (double)1E-4, 4);
+        public static readonly DoubleWelvoTixSettingHelper NlosComplexOscillatorPhaseOffset = new DoubleWelvoTixSettingHelper(0, -9.899999999999997E+37, 9.899999999999997E+37, 1E-4, 4);
 
         /// <summary>
         /// Contains the default, minimum, maximum, step size and formatting settings for subpath angle of arrival.

@@ -76,7 +76,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             FadingSettingExtensions.Register(Count, (Action<int, int>)null, i => Fading.Settings.ChannelEmulators.Length);
             FadingSettingExtensions.Register(ClusterCount, (Action<int, int>)null, i => Fading.GetEmulator(i).ClusterWeights.GetLength(0));
 
-            FadingSettingExtensions.Register(ChannelInversionComplex, (t, i) => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]] = ((WelvoTixExpandableObject)new ComplexSetting()).ConvertFrom(t) as ComplexSetting, i => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]].ToString());
+            FadingSettingExtensions.Register(ChannelInversionComplex, (t, i) => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]] = new ComplexSetting().ConvertFrom(t) as ComplexSetting, i => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]].ToString());
             FadingSettingExtensions.Register(ChannelInversionReal, (t, i) => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]].Real = t, i => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]].Real);
             FadingSettingExtensions.Register(ChannelInversionImaginary, (t, i) => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]].Imaginary = t, i => Fading.GetEmulator(i[0]).ChannelInversion[i[1], i[2]].Imaginary);
 

@@ -818,8 +818,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware {
         }
 
         public double CalculateOutputPower(double inputRms, double pathGain) {
-            double returnVal = inputRms * pathGain;
-            return returnVal;
+            return inputRms * pathGain;
         }
     }
 }

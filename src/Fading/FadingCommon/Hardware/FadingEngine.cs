@@ -201,18 +201,14 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware
 
         internal static int GetRuntimeMappedPathsCountCeiling(int mappedPathsCount)
         {
-            int paths = GetPathsPerBranch(mappedPathsCount, FadingNodeConfig.SISO_x1) * BRANCH_COUNT;
-
-            return paths;
+            return GetPathsPerBranch(mappedPathsCount, FadingNodeConfig.SISO_x1) * BRANCH_COUNT;
         }
 
         internal static double GetFaderBandwidth(int mappedPathsCount, FadingNodeConfig fadingNodeConfig)
         {
             int pathsPerBranch = GetPathsPerBranch(mappedPathsCount, fadingNodeConfig);
 
-            double faderBandwidth = 160e6 / pathsPerBranch;
-
-            return faderBandwidth;
+            return 160e6 / pathsPerBranch;
         }
 
         internal static double GetMaxPathDelay(int mappedPathsCount, FadingNodeConfig fadingNodeConfig)
@@ -220,9 +216,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware
             const double DelayPerPath = 0.0025;
 
             int pathsPerBranch = GetPathsPerBranch(mappedPathsCount, FadingNodeConfig.SISO_x1);
-            double maxDelay = DelayPerPath * pathsPerBranch;
-
-            return maxDelay;
+            return DelayPerPath * pathsPerBranch;
         }
 
         private static int GetPathsPerBranch(int mappedPathsCount, FadingNodeConfig fadingNodeConfig)
@@ -533,7 +527,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware
 
             this.F.Value = multiplierRpInterpCntrDivisor;
 
-            double val = Math.Pow((double)multiplierRpInterpCntrDivisor, -3);
+            double val = Math.Pow(multiplierRpInterpCntrDivisor, -3);
 
             int bits = BitConverter.ToInt32(BitConverter.GetBytes((float)val), 0);
 

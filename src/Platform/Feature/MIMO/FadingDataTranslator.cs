@@ -1595,8 +1595,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
             internal static FadingModelInputMultipleProbeAntenna CreateMultiprobeInputAntenna(FadingAntennaSettings settings)
             {
-                FadingModelInputMultipleProbeAntenna input = new FadingModelInputMultipleProbeAntenna();
-                return input;
+                return new FadingModelInputMultipleProbeAntenna();
             }
 
             internal static FadingModelInputMultipleProbeAntennaConfiguration CreateMultiprobeInputAntennaConfiguration(FadingChannelEmulatorSettings emulator, int numPaths)

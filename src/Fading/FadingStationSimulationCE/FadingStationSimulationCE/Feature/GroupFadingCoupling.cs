@@ -138,8 +138,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
             try
             {
-                T value = Setting.GetValue(indices);
-                GroupProxy.SetData(value);
+                GroupProxy.SetData(Setting.GetValue(indices));
             }
             catch (IndexOutOfRangeException ex)
             {
@@ -157,8 +156,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
             try
             {
-                T value = Setting.GetValue(indices);
-                data[StringProxy] = value.ToString();
+                data[StringProxy] = Setting.GetValue(indices).ToString();
             }
             catch (IndexOutOfRangeException ex)
             {

@@ -236,7 +236,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Hardware
             {
                 DopplerSpectrumFirSynthesizer synthesizer = shape == RayleighGenerationMethod.Rounded
                     ? new RoundedDopplerSpectrumFirSynthesizer()
-                    : (DopplerSpectrumFirSynthesizer)new ShapedDopplerSpectrumFirSynthesizer(shape, gaussianDeviation);
+                    : new ShapedDopplerSpectrumFirSynthesizer(shape, gaussianDeviation);
                 CommonBaseband.DspLib.Complex[] taps = synthesizer.Design(
                     NormalizedDopplerFrequency, NormalizedDopplerFrequency, DopplerSpectrumFirSynthesizer.MAX_FIR_LENGTH);
                 var coefficients = new complex_float[taps.Length];

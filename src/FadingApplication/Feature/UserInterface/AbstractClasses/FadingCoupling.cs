@@ -236,8 +236,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
             try
             {
-                T val = Setting.GetValue(indices);
-                data[Proxy] = val;
+                data[Proxy] = Setting.GetValue(indices);
             }
             catch (IndexOutOfRangeException ex)
             {
