@@ -202,7 +202,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
 
                 DelayTypeChangedCouplings(delayType, emulatorIndex, faderIndex, pathIndex);
 
-                // Bug 621409: If the user toggles the fading then the delay type, the fader should be updated
+                // If the user toggles the fading then the delay type, the fader should be updated
                 this.Fading.Emulator.InvalidateDynamicFadingFile(emulatorIndex);
 
                 this.Fading.Application.Events.OnPathDelayTypeChanged(delayType, emulatorIndex, faderIndex, pathIndex);
@@ -272,7 +272,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                     this.Fading.Application.Events.OnSuzukiFadingEnabledChanged(true, emulatorIndex, faderIndex, pathIndex);
                 }
 
-                // Bug 621409: If the user toggles the fading then the delay type, the fader should be updated
+                // If the user toggles the fading then the delay type, the fader should be updated
                 this.Fading.Emulator.InvalidateDynamicFadingFile(emulatorIndex);
 
                 this.Fading.Application.Events.OnPathFadingTypeChanged(type, emulatorIndex, faderIndex, pathIndex);
@@ -298,7 +298,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
                 path.UseLogNormalBackup = path.UseLogNormal;
                 path.UseLogNormal = useLogNormal;
                 
-                // Bug 621409: If the user toggles the fading then the delay type, the fader should be updated
+                // If the user toggles the fading then the delay type, the fader should be updated
                 this.Fading.Emulator.InvalidateDynamicFadingFile(emulatorIndex);
 
                 this.Fading.Application.Events.OnPathUseLogNormalChanged(useLogNormal, emulatorIndex, faderIndex, pathIndex);
