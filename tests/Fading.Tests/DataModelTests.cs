@@ -93,6 +93,8 @@ namespace Fading.Tests
             settings.ChannelEmulators[1].DynamicFadingFile = "scenario.txt";
             settings.ChannelEmulators[0].AntennaConfiguration.RxAntennas[1].XCoordinate = 0.5;
             settings.OverflowAvoidanceManualOverrideMode = ManualOverrideMode.ManualOverride;
+            settings.PathBandwidth = 80E6;
+            settings.PathMaxDelay = 0.004;
 
             var formatter = new BinaryFormatter();
             var stream = new MemoryStream();
@@ -108,6 +110,8 @@ namespace Fading.Tests
             Assert.Equal("scenario.txt", recalled.ChannelEmulators[1].DynamicFadingFile);
             Assert.Equal(0.5, recalled.ChannelEmulators[0].AntennaConfiguration.RxAntennas[1].XCoordinate);
             Assert.Equal(ManualOverrideMode.ManualOverride, recalled.OverflowAvoidanceManualOverrideMode);
+            Assert.Equal(80E6, recalled.PathBandwidth);
+            Assert.Equal(0.004, recalled.PathMaxDelay);
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using Agilent.SS.Hardware.Component;
 using Agilent.WelvoTix.Apps.Fading.Common;
+using Agilent.WelvoTix.Platform.Common.Procedure;
 using Agilent.WelvoTix.Platform.Hardware;
 using Xunit;
 
@@ -51,6 +53,20 @@ namespace Fading.Tests
                 var dsp = (FadingDataGeneratorApplication)HwDeviceTable.GetWaveformAppDevice(0).RealtimeDSP.Dsp.Application;
                 Assert.Equal(3, dsp.GetDynamicFadingTable(0).Count);
                 Assert.Equal(2, dsp.GetDynamicFadingTable(1).Count);
+
+                // a recalled setup that names a file downloads that file again on play, not the one played last
+                var saved = new MemoryStream();
+                instrument.Feature.Application.Save(saved, new BinaryFormatter());
+                string other = Path.Combine(Path.GetTempPath(), "other-dynamic-fading.txt");
+                File.WriteAllText(other, "*Columns Loss\n*Channel Paths 2\n1.0, 0, 0\n*Channel Paths 2\n1.0, 0, 0\n");
+                instrument.Scpi($":BASE:DYNamic:FILE \"{other}\"");
+                FadingHost.Program.Play(instrument.Feature);
+                Assert.Single(dsp.GetDynamicFadingTable(0));
+                instrument.Feature.SetSystemState(SystemState.Configured);
+                saved.Position = 0;
+                instrument.Feature.Application.Recall(saved, new BinaryFormatter());
+                FadingHost.Program.Play(instrument.Feature);
+                Assert.Equal(3, dsp.GetDynamicFadingTable(0).Count);
             }
             finally
             {

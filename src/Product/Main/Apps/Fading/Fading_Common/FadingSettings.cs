@@ -55,17 +55,22 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         {
             info.AddValue( "ChannelEmulators", ChannelEmulators );
             info.AddValue( "Enabled", Enabled );
+            info.AddValue( "PathBandwidth", PathBandwidth );
+            info.AddValue( "PathMaxDelay", PathMaxDelay );
             info.AddValue( "OverflowAvoidanceManualOverrideMode", OverflowAvoidanceManualOverrideMode );
             info.AddValue( "OverflowAvoidanceManualOverrideScaleFactor", OverflowAvoidanceManualOverrideScaleFactor );
         }
 
         protected FadingSettings( SerializationInfo info, StreamingContext context )
+            : this()
         {
             DeerializationHelper helper = new DeerializationHelper( info, context );
 
             ChannelEmulators = helper.GetValue<FadingChannelEmulatorSettings[]>( new FadingChannelEmulatorSettings[0],
                                                                            new string[] { "ChannelEmulators", "m_channelEmulators" } );
             Enabled = helper.GetBoolean(false, new string[] { "Enabled", "m_enabled" });
+            PathBandwidth = helper.GetDouble(PathBandwidth, new string[] { "PathBandwidth" });
+            PathMaxDelay = helper.GetDouble(PathMaxDelay, new string[] { "PathMaxDelay" });
             Initialized = (ChannelEmulators.Length > 0);
 
             OverflowAvoidanceManualOverrideMode = helper.GetValue<ManualOverrideMode>(OverflowAvoidanceManualOverrideModeDefault,
@@ -266,6 +271,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Common
         }
 
         protected FadingChannelEmulatorSettings( SerializationInfo info, StreamingContext context )
+            : this()
         {
             DeerializationHelper helper = new DeerializationHelper( info, context );
 
