@@ -65,7 +65,7 @@ namespace Agilent.WelvoTix.Apps.Fading.Feature
             {
                 // Ignore the SCPI errors, if the SCPI framework isn't running (for tests mostly)
             }
-            this.Scpi.AddFeatureScpiToEngine();
+            this.Scpi?.AddFeatureScpiToEngine();
 
             DownloadItem = new ApplyFadingSettingsProcedureItem(this.UiSupport);
             this.UiSupport.DownloadItem = DownloadItem;
