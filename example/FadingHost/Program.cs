@@ -222,7 +222,7 @@ namespace FadingHost
                     break;
                 case "recall":
                     using (FileStream file = File.OpenRead(words[1]))
-                        feature.Application.Recall(file, new BinaryFormatter());
+                        feature.Application.Recall(file, new BinaryFormatter { Binder = new SettingsBinder() });
                     Console.WriteLine("recalled " + words[1]);
                     break;
                 case "copy":
@@ -278,6 +278,24 @@ namespace FadingHost
                 default:
                     Console.WriteLine("ERROR: unknown verb '{0}' (help lists them)", words[0]);
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Lets a recalled file name only the types that saved settings hold (the feature's and the platform's, and
+        /// arrays of them or of numbers): the binary formatter would otherwise create any type that a file names.
+        /// </summary>
+        private sealed class SettingsBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName), element = type;
+                while (element != null && element.HasElementType)
+                    element = element.GetElementType();
+                if (element == null || !(element.IsPrimitive || element.Assembly == typeof(FadingFeatureControl).Assembly
+                                         || element.Assembly == typeof(ComplexSetting).Assembly))
+                    throw new System.Runtime.Serialization.SerializationException("A settings file holds no " + typeName + ".");
+                return type;
             }
         }
     }
